@@ -333,7 +333,7 @@ internal partial class Module
 
     public static unsafe int GetBaseTypeLength(char* pszSource, int nLength)
     {
-        return WideCharToMultiByte(bpl(), 0u, pszSource, nLength, null, 0, null, null);
+        return WideCharToMultiByte(GetThreadAnsiCodePage(), 0u, pszSource, nLength, null, 0, null, null);
     }
 
     public static uint GetThreadAnsiCodePage()
@@ -348,7 +348,7 @@ internal partial class Module
 
     public static unsafe void ConvertToBaseType(sbyte* pszDest, int nDestLength, char* pszSrc, int nSrcLength)
     {
-        WideCharToMultiByte(bpl(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
+        WideCharToMultiByte(GetThreadAnsiCodePage(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
     }
 
     public static unsafe void DestroyAboutDlg(CAboutDlg* p)
@@ -862,7 +862,7 @@ internal partial class Module
 
     public static unsafe int GetBaseTypeLength(char* pszSource)
     {
-        return WideCharToMultiByte(bpl(), 0u, pszSource, -1, null, 0, null, null) - 1;
+        return WideCharToMultiByte(GetThreadAnsiCodePage(), 0u, pszSource, -1, null, 0, null, null) - 1;
     }
 
     public static unsafe void McStatusticDoDataExchange(McStatustic* p, CDataExchange* pDX)
@@ -957,12 +957,12 @@ internal partial class Module
 
     public static unsafe int GetBaseTypeLength(ushort* pszSource)
     {
-        return WideCharToMultiByte(bpl(), 0u, pszSource, -1, null, 0, null, null) - 1;
+        return WideCharToMultiByte(GetThreadAnsiCodePage(), 0u, pszSource, -1, null, 0, null, null) - 1;
     }
 
     public static unsafe void ConvertToBaseType(sbyte* pszDest, int nDestLength, ushort* pszSrc, int nSrcLength)
     {
-        WideCharToMultiByte(bpl(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
+        WideCharToMultiByte(GetThreadAnsiCodePage(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -14,7 +14,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int CloseHandle(void* p0);
+	public static unsafe partial int CloseHandle(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -83,7 +83,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int InterlockedExchange(int* p0, int p1);
+	public static unsafe partial int InterlockedExchange(int* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -99,11 +99,11 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void AfxThrowOleException(int p0);
+	public static partial void AfxThrowOleException(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void AfxThrowMemoryException();
+	public static partial void AfxThrowMemoryException();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -111,23 +111,24 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int IsBadStringPtrA(sbyte* p0, uint p1);
+	public static unsafe partial int IsBadStringPtrA(sbyte* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int InterlockedDecrement(int* p0);
+	public static unsafe partial int InterlockedDecrement(int* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc")]
 	public static extern uint strlen(sbyte* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern ATL.IAtlStringMgr* AfxGetStringManager();
+	public static unsafe partial ATL.IAtlStringMgr* AfxGetStringManager();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int InterlockedIncrement(int* p0);
+	public static unsafe partial int InterlockedIncrement(int* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -139,15 +140,17 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc")]
 	public static extern void* memcpy(void* p0, void* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc")]
 	public static extern void* memmove(void* p0, void* p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
+	public static unsafe partial int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -160,7 +163,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern uint GetVersion();
+	public static partial uint GetVersion();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -176,7 +179,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int lstrlenW(char* p0);
+	public static partial int lstrlenW(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -208,38 +211,41 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern uint SysStringByteLen(char* p0);
+	public static unsafe partial uint SysStringByteLen(char* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern char* SysAllocStringByteLen(sbyte* p0, uint p1);
+	public static unsafe partial char* SysAllocStringByteLen(sbyte* p0, uint p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
+	public static partial int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc")]
 	public static extern void* malloc(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc")]
 	public static extern void free(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowOutOfRange(std._String_base* p0);
+	public static partial void ThrowOutOfRange(std._String_base* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern uint GetLastError();
+	public static partial uint GetLastError();
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void ThrowLengthError(std._String_base* p0);
+	public static partial void ThrowLengthError(std._String_base* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc", EntryPoint = "free")]
 	public static extern void delete(void* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -272,6 +278,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc", EntryPoint = "malloc")]
 	public static extern void* @new(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -287,7 +294,7 @@ internal unsafe partial class Module
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SpecialName]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern CDaoDatabase* DatabaseCtor(CDaoDatabase* p0, CDaoWorkspace* p1);
+	public static partial CDaoDatabase* DatabaseCtor(CDaoDatabase* p0, CDaoWorkspace* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -360,7 +367,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int DatabaseIsOpen(CDaoDatabase* p0);
+	public static partial int DatabaseIsOpen(CDaoDatabase* p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -384,7 +391,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern int WideCharToMultiByte(uint p0, uint p1, ushort* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
+	public static unsafe partial int WideCharToMultiByte(uint p0, uint p1, ushort* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -412,7 +419,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern uint _mbcjistojms(uint p0);
+	public static partial uint _mbcjistojms(uint p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -497,6 +504,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
+	[DllImport("libc")]
 	public static extern void* memset(void* p0, int p1, uint p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -788,7 +796,7 @@ internal unsafe partial class Module
 
 	public static int GetConvertedLength(char* pszSource)
 	{
-		return WideCharToMultiByte(za(), 0u, pszSource, -1, null, 0, null, null) - 1;
+		return WideCharToMultiByte(ThreadCodePage(), 0u, pszSource, -1, null, 0, null, null) - 1;
 	}
 
 	public static uint ThreadCodePage()
@@ -803,7 +811,7 @@ internal unsafe partial class Module
 
 	public static void ConvertToBaseType(sbyte* pszDest, int nDestLength, char* pszSrc, int nSrcLength)
 	{
-		WideCharToMultiByte(za(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
+		WideCharToMultiByte(ThreadCodePage(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
 	}
 
 	public static void StringDtor(ATL.f* p)
@@ -1001,7 +1009,7 @@ internal unsafe partial class Module
 	public static ATL.ba* W2ACtor(ATL.ba* p, char* psz)
 	{
 		*(int*)p = (int)((nint)p + 4);
-		W2AInit(p, psz, za());
+		W2AInit(p, psz, ThreadCodePage());
 		return p;
 	}
 
@@ -1356,12 +1364,12 @@ internal unsafe partial class Module
 
 	public static int GetConvertedLength(ushort* pszSource)
 	{
-		return WideCharToMultiByte(za(), 0u, pszSource, -1, null, 0, null, null) - 1;
+		return WideCharToMultiByte(ThreadCodePage(), 0u, pszSource, -1, null, 0, null, null) - 1;
 	}
 
 	public static void ConvertToBaseType(sbyte* pszDest, int nDestLength, ushort* pszSrc, int nSrcLength)
 	{
-		WideCharToMultiByte(za(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
+		WideCharToMultiByte(ThreadCodePage(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
 	}
 
 	public static sbyte* AsCharPointer(ATL.z* p)

@@ -1,0 +1,280 @@
+using System.Runtime.CompilerServices;
+
+// Members that the first commit calls and did not hold: CString data, arrays,
+// BSTR copies, temporary buffers and Winsock start-up.
+internal partial class Module
+{
+    public static int initmode;
+
+    // CString data: manager at +0, length at +4, allocated length at +8, references at +12, text at +16.
+    public static unsafe ATL.CStringData* bni(ATL.CStringData* p)
+    {
+        if (!IsLocked(p))
+        {
+            InterlockedIncrement((int*)((byte*)p + 12));
+            return p;
+        }
+        int length = *(int*)((byte*)p + 4);
+        ATL.CStringData* copy = (*(ATL.IAtlStringMgr**)p)->Allocate(length, 1);
+        if (copy == null)
+            ThrowOutOfMemory();
+        *(int*)((byte*)copy + 4) = length;
+        CopyChars((sbyte*)GetDataBuffer(copy), (sbyte*)GetDataBuffer(p), length + 1);
+        return copy;
+    }
+
+    public static unsafe void bnh(ATL.CStringData* p)
+    {
+        if (InterlockedDecrement((int*)((byte*)p + 12)) <= 0)
+            (*(ATL.IAtlStringMgr**)p)->Free(p);
+    }
+
+    public static unsafe void bnp(ATL.l* p)
+    {
+        ATL.CStringData* data = GetData(p);
+        if (*(int*)((byte*)data + 4) == 0)
+            return;
+        if (IsLocked(data))
+        {
+            bnu(p, 0);
+            return;
+        }
+        ATL.IAtlStringMgr* manager = *(ATL.IAtlStringMgr**)data;
+        bnh(data);
+        AttachData(p, manager->GetNilString());
+    }
+
+    public static unsafe void bnu(ATL.l* p, int nLength)
+    {
+        *(int*)((byte*)GetData(p) + 4) = nLength;
+        (*(sbyte**)p)[nLength] = 0;
+    }
+
+    public static unsafe void bnq(ATL.l* p, int nLength)
+    {
+        bnu(p, nLength);
+    }
+
+    public static unsafe void boa(ATL.l* p, int nLength)
+    {
+        ATL.CStringData* oldData = GetData(p);
+        int oldLength = *(int*)((byte*)oldData + 4);
+        ATL.CStringData* newData = (*(ATL.IAtlStringMgr**)oldData)->Allocate(nLength, 1);
+        if (newData == null)
+            ThrowOutOfMemory();
+        int copyLength = (oldLength < nLength ? oldLength : nLength) + 1;
+        CopyChars((sbyte*)GetDataBuffer(newData), (sbyte*)GetDataBuffer(oldData), copyLength);
+        *(int*)((byte*)newData + 4) = oldLength;
+        bnh(oldData);
+        AttachData(p, newData);
+    }
+
+    public static unsafe void bob(ATL.l* p, int nLength)
+    {
+        ATL.CStringData* oldData = GetData(p);
+        ATL.CStringData* newData = (*(ATL.IAtlStringMgr**)oldData)->Reallocate(oldData, nLength, 1);
+        if (newData == null)
+            ThrowOutOfMemory();
+        AttachData(p, newData);
+    }
+
+    [SpecialName]
+    public static unsafe ATL.l* boj(ATL.l* p, ATL.IAtlStringMgr* pStringMgr)
+    {
+        AttachData(p, pStringMgr->GetNilString());
+        return p;
+    }
+
+    public static void bod(int hr)
+    {
+        if (hr == -2147024882)
+            AfxThrowMemoryException();
+        AfxThrowOleException(hr);
+    }
+
+    public static unsafe int bqj(ATL.i* p, sbyte* psz)
+    {
+        return StringCompare(GetString((ATL.l*)p), psz);
+    }
+
+    public static unsafe ATL.ATLSTRINGRESOURCEIMAGE* bpi(HINSTANCE__* hInstance, uint id)
+    {
+        HRSRC__* resource = FindResourceA(hInstance, (sbyte*)((id >> 4) + 1), (sbyte*)6);
+        if (resource == null)
+            return null;
+        void* loaded = LoadResource(hInstance, resource);
+        if (loaded == null)
+            return null;
+        uint size = SizeofResource(hInstance, resource);
+        byte* image = (byte*)LockResource(loaded);
+        if (image == null)
+            return null;
+        byte* end = image + size;
+        for (uint index = id & 15u; index > 0; index--)
+        {
+            image += 2 + *(ushort*)image * 2;
+            if (image >= end)
+                return null;
+        }
+        if (*(ushort*)image == 0)
+            return null;
+        return (ATL.ATLSTRINGRESOURCEIMAGE*)image;
+    }
+
+    // Arrays: elements at +4, count at +8, capacity at +12, grow-by at +16.
+    public static unsafe MAILADDR* bms(m* p, int nIndex)
+    {
+        return (MAILADDR*)(*(byte**)((byte*)p + 4) + nIndex * 8);
+    }
+
+    public static unsafe McMPADDR* bzs(bq* p, int nIndex)
+    {
+        return (McMPADDR*)(*(byte**)((byte*)p + 4) + nIndex * 8);
+    }
+
+    public static unsafe void bna(m* p, int nNewSize, int nGrowBy)
+    {
+        SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
+    }
+
+    public static unsafe void bqq(ae* p, int nNewSize, int nGrowBy)
+    {
+        SetArraySize(p, nNewSize, nGrowBy, 4, &ConstructStringElement, &DestroyStringElement);
+    }
+
+    public static unsafe void buf(bf* p, int nNewSize, int nGrowBy)
+    {
+        SetArraySize(p, nNewSize, nGrowBy, sizeof(MessageData), &ConstructMessageElement, &DestroyMessageElement);
+    }
+
+    public static unsafe void bxl(be* p, int nNewSize, int nGrowBy)
+    {
+        SetArraySize(p, nNewSize, nGrowBy, 16, &ConstructStaticElement, &DestroyStaticElement);
+    }
+
+    public static unsafe void caa(bq* p, int nNewSize, int nGrowBy)
+    {
+        SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
+    }
+
+    public static unsafe void SetArraySize(void* p, int nNewSize, int nGrowBy, int elementSize, delegate*<byte*, void> construct, delegate*<byte*, void> destroy)
+    {
+        byte** data = (byte**)((byte*)p + 4);
+        int* size = (int*)((byte*)p + 8);
+        int* capacity = (int*)((byte*)p + 12);
+        if (nGrowBy >= 0)
+            *(int*)((byte*)p + 16) = nGrowBy;
+        for (int index = nNewSize; index < *size; index++)
+            destroy(*data + index * elementSize);
+        if (nNewSize == 0)
+        {
+            free(*data);
+            *data = null;
+            *size = *capacity = 0;
+            return;
+        }
+        if (nNewSize > *capacity)
+        {
+            int growBy = *(int*)((byte*)p + 16);
+            if (growBy == 0)
+                growBy = *size / 8 < 4 ? 4 : (*size / 8 > 1024 ? 1024 : *size / 8);
+            int newCapacity = nNewSize > *capacity + growBy ? nNewSize : *capacity + growBy;
+            byte* newData = (byte*)malloc((uint)(newCapacity * elementSize));
+            if (newData == null)
+                AfxThrowMemoryException();
+            if (*data != null)
+                memcpy(newData, *data, (uint)(*size * elementSize));
+            free(*data);
+            *data = newData;
+            *capacity = newCapacity;
+        }
+        for (int index = *size; index < nNewSize; index++)
+        {
+            memset(*data + index * elementSize, 0, (uint)elementSize);
+            construct(*data + index * elementSize);
+        }
+        *size = nNewSize;
+    }
+
+    public static unsafe void ConstructAddressPair(byte* p)
+    {
+        ConstructString((ATL.i*)p);
+        ConstructString((ATL.i*)(p + 4));
+    }
+
+    public static unsafe void DestroyAddressPair(byte* p)
+    {
+        bmi((MAILADDR*)p);
+    }
+
+    public static unsafe void ConstructStringElement(byte* p)
+    {
+        ConstructString((ATL.i*)p);
+    }
+
+    public static unsafe void DestroyStringElement(byte* p)
+    {
+        DestroyString((ATL.i*)p);
+    }
+
+    public static unsafe void ConstructMessageElement(byte* p)
+    {
+    }
+
+    public static unsafe void DestroyMessageElement(byte* p)
+    {
+        bth((MessageData*)p);
+    }
+
+    public static unsafe void ConstructStaticElement(byte* p)
+    {
+        ConstructStaticData((StaticData*)p);
+    }
+
+    public static unsafe void DestroyStaticElement(byte* p)
+    {
+        DestroyStaticData((StaticData*)p);
+    }
+
+    public static unsafe void bmi(MAILADDR* p)
+    {
+        DestroyString((ATL.i*)((byte*)p + 4));
+        DestroyString((ATL.i*)p);
+    }
+
+    public static unsafe void bzc(McMPADDR* p)
+    {
+        bmi((MAILADDR*)p);
+    }
+
+    public static unsafe void bth(MessageData* p)
+    {
+    }
+
+    public static unsafe char* bxr(ATL.CComBSTR* p)
+    {
+        if (*(char**)p == null)
+            return null;
+        return SysAllocStringByteLen(*(sbyte**)p, SysStringByteLen(*(char**)p));
+    }
+
+    // Temporary buffer: its pointer at +0, 128 bytes of inline storage at +4.
+    public static unsafe sbyte* but(ATL.fu* p, uint nElements)
+    {
+        if (nElements > 128u)
+            AllocateHeap(p, nElements);
+        else
+            *(byte**)p = (byte*)p + 4;
+        return *(sbyte**)p;
+    }
+
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    public static unsafe bool bsn(CSMTPWSAStartup* p)
+    {
+        byte* data = stackalloc byte[400];
+        if (WSAStartup(514, (WSAData*)data) != 0)
+            return false;
+        *(byte*)p = 1;
+        return true;
+    }
+}

@@ -1,0 +1,316 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+// Members that the first commit calls and did not hold: CString data, std strings,
+// arrays, COM pointers, BSTR copies, temporary buffers and the locale reference count.
+internal unsafe partial class Module
+{
+	public const uint ko = 4294967295u;
+
+	public const uint ll = 4294967295u;
+
+	public static uint hd;
+
+	public static bool hc;
+
+	// CString data: manager at +0, length at +4, allocated length at +8, references at +12, text at +16.
+	public static ATL.CStringData* xv(ATL.CStringData* p)
+	{
+		if (!IsLocked(p))
+		{
+			InterlockedIncrement((int*)((nint)p + 12));
+			return p;
+		}
+		int length = *(int*)((nint)p + 4);
+		ATL.CStringData* copy = ((ATL.IAtlStringMgr*)*(int*)p)->Allocate(length, 1);
+		if (copy == null)
+		{
+			ThrowMemoryException();
+		}
+		*(int*)((nint)copy + 4) = length;
+		CopyChars((sbyte*)GetDataBuffer(copy), (sbyte*)GetDataBuffer(p), length + 1);
+		return copy;
+	}
+
+	public static void xu(ATL.CStringData* p)
+	{
+		if (InterlockedDecrement((int*)((nint)p + 12)) <= 0)
+		{
+			((ATL.IAtlStringMgr*)*(int*)p)->Free(p);
+		}
+	}
+
+	public static void yb(ATL.z* p)
+	{
+		ATL.CStringData* data = GetData(p);
+		if (*(int*)((nint)data + 4) == 0)
+		{
+			return;
+		}
+		if (IsLocked(data))
+		{
+			yg(p, 0);
+			return;
+		}
+		ATL.IAtlStringMgr* manager = (ATL.IAtlStringMgr*)*(int*)data;
+		xu(data);
+		Attach(p, manager->GetNilString());
+	}
+
+	public static void yg(ATL.z* p, int nLength)
+	{
+		*(int*)((nint)GetData(p) + 4) = nLength;
+		*(sbyte*)(*(int*)p + nLength) = 0;
+	}
+
+	public static void ym(ATL.z* p, int nLength)
+	{
+		ATL.CStringData* oldData = GetData(p);
+		int oldLength = *(int*)((nint)oldData + 4);
+		ATL.CStringData* newData = ((ATL.IAtlStringMgr*)*(int*)oldData)->Allocate(nLength, 1);
+		if (newData == null)
+		{
+			ThrowMemoryException();
+		}
+		int copyLength = (oldLength < nLength ? oldLength : nLength) + 1;
+		CopyChars((sbyte*)GetDataBuffer(newData), (sbyte*)GetDataBuffer(oldData), copyLength);
+		*(int*)((nint)newData + 4) = oldLength;
+		xu(oldData);
+		Attach(p, newData);
+	}
+
+	public static void yn(ATL.z* p, int nLength)
+	{
+		ATL.CStringData* oldData = GetData(p);
+		ATL.CStringData* newData = ((ATL.IAtlStringMgr*)*(int*)oldData)->Reallocate(oldData, nLength, 1);
+		if (newData == null)
+		{
+			ThrowMemoryException();
+		}
+		Attach(p, newData);
+	}
+
+	[SpecialName]
+	public static ATL.z* yv(ATL.z* p, ATL.IAtlStringMgr* pStringMgr)
+	{
+		Attach(p, pStringMgr->GetNilString());
+		return p;
+	}
+
+	public static void yp(int hr)
+	{
+		if (hr == -2147024882)
+		{
+			AfxThrowMemoryException();
+		}
+		AfxThrowOleException(hr);
+	}
+
+	// std strings: text inline at +4 (or its heap pointer there), size at +20, capacity at +24.
+	public static void abx(std.am* p, uint _Newsize)
+	{
+		*(int*)((nint)p + 20) = (int)_Newsize;
+		MyPtr(p)[_Newsize] = 0;
+	}
+
+	public static void acc(std.bk* p, uint _Newsize)
+	{
+		*(int*)((nint)p + 20) = (int)_Newsize;
+		MyPtr(p)[_Newsize] = 0;
+	}
+
+	public static void ach(std.am* p, uint _Newsize, uint _Oldlen)
+	{
+		uint capacity = _Newsize | 15u;
+		if (MaxSize(p) < capacity)
+		{
+			capacity = _Newsize;
+		}
+		sbyte* buffer = Allocate((std.bi*)p, capacity + 1u);
+		if (0u < _Oldlen)
+		{
+			CopyTraits(buffer, MyPtr(p), _Oldlen);
+		}
+		Tidy(p, true, 0u);
+		*(int*)((nint)p + 4) = (int)buffer;
+		*(int*)((nint)p + 24) = (int)capacity;
+		abx(p, _Oldlen);
+	}
+
+	public static void acj(std.bk* p, uint _Newsize, uint _Oldlen)
+	{
+		uint capacity = _Newsize | 15u;
+		if (MaxSize(p) < capacity)
+		{
+			capacity = _Newsize;
+		}
+		sbyte* buffer = Allocate((std.bi*)p, capacity + 1u);
+		if (0u < _Oldlen)
+		{
+			CopyTraits(buffer, MyPtr(p), _Oldlen);
+		}
+		Tidy(p, true, 0u);
+		*(int*)((nint)p + 4) = (int)buffer;
+		*(int*)((nint)p + 24) = (int)capacity;
+		acc(p, _Oldlen);
+	}
+
+	[SpecialName]
+	public static std.bk* aar(std.bk* p, std.bk* _Right)
+	{
+		Tidy(p, false, 0u);
+		AssignSubstring(p, _Right, 0u, ll);
+		return p;
+	}
+
+	// Arrays: elements at +4, count at +8, capacity at +12, grow-by at +16.
+	public static McMPADDR* aet(ad* p, int nIndex)
+	{
+		return (McMPADDR*)(*(int*)((nint)p + 4) + nIndex * 8);
+	}
+
+	public static void afd(ab* p, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(p, nNewSize, nGrowBy, 4, &StringElementCtor, &StringElementDtor);
+	}
+
+	public static void afg(ad* p, int nNewSize, int nGrowBy)
+	{
+		SetArraySize(p, nNewSize, nGrowBy, 8, &AddressElementCtor, &AddressElementDtor);
+	}
+
+	public static void SetArraySize(void* p, int nNewSize, int nGrowBy, int elementSize, delegate*<sbyte*, void> construct, delegate*<sbyte*, void> destroy)
+	{
+		int* data = (int*)((nint)p + 4);
+		int* size = (int*)((nint)p + 8);
+		int* capacity = (int*)((nint)p + 12);
+		if (nGrowBy >= 0)
+		{
+			*(int*)((nint)p + 16) = nGrowBy;
+		}
+		for (int index = nNewSize; index < *size; index++)
+		{
+			destroy((sbyte*)(*data + index * elementSize));
+		}
+		if (nNewSize == 0)
+		{
+			free((void*)*data);
+			*data = 0;
+			*size = *capacity = 0;
+			return;
+		}
+		if (nNewSize > *capacity)
+		{
+			int growBy = *(int*)((nint)p + 16);
+			if (growBy == 0)
+			{
+				growBy = *size / 8 < 4 ? 4 : (*size / 8 > 1024 ? 1024 : *size / 8);
+			}
+			int newCapacity = nNewSize > *capacity + growBy ? nNewSize : *capacity + growBy;
+			int newData = (int)malloc((uint)(newCapacity * elementSize));
+			if (newData == 0)
+			{
+				AfxThrowMemoryException();
+			}
+			if (*data != 0)
+			{
+				memcpy((void*)newData, (void*)*data, (uint)(*size * elementSize));
+			}
+			free((void*)*data);
+			*data = newData;
+			*capacity = newCapacity;
+		}
+		for (int index = *size; index < nNewSize; index++)
+		{
+			memset((void*)(*data + index * elementSize), 0, (uint)elementSize);
+			construct((sbyte*)(*data + index * elementSize));
+		}
+		*size = nNewSize;
+	}
+
+	public static void StringElementCtor(sbyte* p)
+	{
+		StringCtor((ATL.f*)p);
+	}
+
+	public static void StringElementDtor(sbyte* p)
+	{
+		StringDtor((ATL.f*)p);
+	}
+
+	public static void AddressElementCtor(sbyte* p)
+	{
+		StringCtor((ATL.f*)p);
+		StringCtor((ATL.f*)((nint)p + 4));
+	}
+
+	public static void AddressElementDtor(sbyte* p)
+	{
+		adt((McMPADDR*)p);
+	}
+
+	public static void adt(McMPADDR* p)
+	{
+		StringDtor((ATL.f*)((nint)p + 4));
+		StringDtor((ATL.f*)p);
+	}
+
+	// COM: the interface pointer at +0; AddRef and Release are slots 1 and 2 of its vtable.
+	public static void abd(ATL.bq* p, int lp)
+	{
+		abu((ATL.br*)p, (IUnknown*)lp);
+	}
+
+	public static void abu(ATL.br* p, IUnknown* lp)
+	{
+		*(int*)p = (int)lp;
+		if (lp != null)
+		{
+			((delegate*<IUnknown*, uint>)(*(void***)lp)[1])(lp);
+		}
+	}
+
+	public static void abg(ATL.br* p)
+	{
+		IUnknown* lp = (IUnknown*)*(int*)p;
+		if (lp != null)
+		{
+			((delegate*<IUnknown*, uint>)(*(void***)lp)[2])(lp);
+		}
+	}
+
+	public static char* aak(ATL.CComBSTR* p)
+	{
+		if (*(int*)p == 0)
+		{
+			return null;
+		}
+		return SysAllocStringByteLen((sbyte*)*(int*)p, SysStringByteLen((char*)*(int*)p));
+	}
+
+	// Temporary buffer: its pointer at +0, 128 bytes of inline storage at +4.
+	public static sbyte* abr(ATL.bb* p, uint nElements)
+	{
+		if (nElements > 128u)
+		{
+			AllocateHeap(p, nElements);
+		}
+		else
+		{
+			*(int*)p = (int)((nint)p + 4);
+		}
+		return (sbyte*)*(int*)p;
+	}
+
+	// Locale implementation: its reference count at +4, changed under the locale lock.
+	public static void zn(int impl)
+	{
+		byte* lockit = stackalloc byte[4];
+		LockitCtor((std._Lockit*)lockit, 0);
+		if (*(uint*)(impl + 4) < uint.MaxValue)
+		{
+			++*(uint*)(impl + 4);
+		}
+		LockitDtor((std._Lockit*)lockit);
+	}
+}

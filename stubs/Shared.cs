@@ -1,0 +1,206 @@
+// Stand-in for outside code used by both parts: types of Win32, the C runtime,
+// MFC, ATL and DAO, and the functions both parts declare partial. It is not the
+// real Windows code: it does the work of the calls the parts make, on this machine.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+
+internal partial class Module
+{
+    static uint lastError;
+
+    public static unsafe partial ATL.IAtlStringMgr* AfxGetStringManager()
+    {
+        return ATL.IAtlStringMgr.Instance();
+    }
+
+    public static unsafe partial int InterlockedIncrement(int* p0)
+    {
+        return Interlocked.Increment(ref *p0);
+    }
+
+    public static unsafe partial int InterlockedDecrement(int* p0)
+    {
+        return Interlocked.Decrement(ref *p0);
+    }
+
+    public static unsafe partial int InterlockedExchange(int* p0, int p1)
+    {
+        return Interlocked.Exchange(ref *p0, p1);
+    }
+
+    // Only a null pointer is known to be unreadable here.
+    public static unsafe partial int IsBadStringPtrA(sbyte* p0, uint p1)
+    {
+        return p0 == null && p1 != 0 ? 1 : 0;
+    }
+
+    public static partial uint GetLastError()
+    {
+        return lastError;
+    }
+
+    public static partial void AfxThrowMemoryException()
+    {
+        throw new OutOfMemoryException();
+    }
+
+    public static partial void AfxThrowOleException(int p0)
+    {
+        throw new COMException("OLE exception", p0);
+    }
+
+    public static unsafe partial int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7)
+    {
+        if (p3 < 0)
+            p3 = new string(p2).Length + 1;
+        // CP_ACP and CP_THREAD_ACP: the ANSI code page of this Japanese program, Shift_JIS.
+        Encoding encoding = Encoding.GetEncoding(p0 == 0 || p0 == 3 ? 932 : (int)p0);
+        int count = encoding.GetByteCount(p2, p3);
+        if (p5 == 0)
+            return count;
+        if (count > p5)
+        {
+            lastError = 122;
+            return 0;
+        }
+        return encoding.GetBytes(p2, p3, (byte*)p4, p5);
+    }
+
+    public static unsafe partial int WideCharToMultiByte(uint p0, uint p1, ushort* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7)
+    {
+        return WideCharToMultiByte(p0, p1, (char*)p2, p3, p4, p5, p6, p7);
+    }
+
+    // JIS X 0208 row and cell (both 0x21..0x7E) to the Shift_JIS code; 0 when out of range.
+    public static partial uint _mbcjistojms(uint p0)
+    {
+        uint high = p0 >> 8, low = p0 & 255u;
+        if (high < 0x21 || high > 0x7E || low < 0x21 || low > 0x7E)
+            return 0;
+        if ((high & 1) != 0)
+            low += low < 0x60 ? 0x1Fu : 0x20u;
+        else
+            low += 0x7E;
+        high = ((high - 0x21) >> 1) + 0x81;
+        if (high > 0x9F)
+            high += 0x40;
+        return high << 8 | low;
+    }
+
+    // A BSTR: its byte length in the 4 bytes before the text, two zero bytes after it.
+    public static unsafe partial char* SysAllocStringByteLen(sbyte* p0, uint p1)
+    {
+        byte* block = (byte*)Marshal.AllocHGlobal((int)p1 + 6);
+        *(uint*)block = p1;
+        if (p0 != null)
+            Buffer.MemoryCopy(p0, block + 4, p1, p1);
+        block[p1 + 4] = 0;
+        block[p1 + 5] = 0;
+        return (char*)(block + 4);
+    }
+
+    public static unsafe partial uint SysStringByteLen(char* p0)
+    {
+        return p0 == null ? 0 : *(uint*)((byte*)p0 - 4);
+    }
+
+    internal static unsafe void FreeBstr(char* bstr)
+    {
+        if (bstr != null)
+            Marshal.FreeHGlobal((IntPtr)((byte*)bstr - 4));
+    }
+
+    // No call of the parts opens a handle: a null or invalid one fails with ERROR_INVALID_HANDLE.
+    public static unsafe partial int CloseHandle(void* p0)
+    {
+        if (p0 == null || p0 == (void*)-1)
+        {
+            lastError = 6;
+            return 0;
+        }
+        return 1;
+    }
+}
+
+// DAO stand-in: keeps which database objects are open, by address; nothing here opens one.
+internal static class DaoDatabases
+{
+    public static readonly HashSet<IntPtr> Open = new HashSet<IntPtr>();
+}
+internal struct CObject { }
+internal struct CArchive { }
+internal struct CDumpContext { }
+internal struct CDaoDatabase { }
+internal struct CDaoRecordset { }
+internal struct CDaoTableDef { }
+internal struct CDaoWorkspace { }
+internal struct COleVariant { }
+internal struct _OSVERSIONINFOA { }
+internal struct _OVERLAPPED { }
+internal struct _SECURITY_ATTRIBUTES { }
+internal struct _iobuf { }
+internal struct tm { }
+internal struct tagVARIANT { }
+
+namespace ATL
+{
+    internal struct CStringData { }
+    // Stand-in for ATL's string manager: string data on the C heap and one shared empty string.
+    internal unsafe struct IAtlStringMgr
+    {
+        static IAtlStringMgr* instance;
+        static CStringData* nil;
+
+        public static IAtlStringMgr* Instance()
+        {
+            if (instance == null)
+            {
+                instance = (IAtlStringMgr*)Marshal.AllocHGlobal(4);
+                nil = (CStringData*)Marshal.AllocHGlobal(20);
+                *(IAtlStringMgr**)nil = instance;
+                *(int*)((byte*)nil + 4) = 0;
+                *(int*)((byte*)nil + 8) = 0;
+                *(int*)((byte*)nil + 12) = 2;
+                *(int*)((byte*)nil + 16) = 0;
+            }
+            return instance;
+        }
+
+        public CStringData* Allocate(int nChars, int nCharSize)
+        {
+            CStringData* data = (CStringData*)Marshal.AllocHGlobal(16 + (nChars + 1) * nCharSize);
+            fixed (IAtlStringMgr* self = &this)
+                *(IAtlStringMgr**)data = self;
+            *(int*)((byte*)data + 4) = 0;
+            *(int*)((byte*)data + 8) = nChars;
+            *(int*)((byte*)data + 12) = 1;
+            return data;
+        }
+
+        public void Free(CStringData* pData)
+        {
+            Marshal.FreeHGlobal((IntPtr)pData);
+        }
+
+        public CStringData* Reallocate(CStringData* pData, int nChars, int nCharSize)
+        {
+            pData = (CStringData*)Marshal.ReAllocHGlobal((IntPtr)pData, (IntPtr)(16 + (nChars + 1) * nCharSize));
+            *(int*)((byte*)pData + 8) = nChars;
+            return pData;
+        }
+
+        public CStringData* GetNilString()
+        {
+            Interlocked.Increment(ref *(int*)((byte*)nil + 12));
+            return nil;
+        }
+    }
+    internal struct COleDateTime { }
+    internal struct CComBSTR { }
+    internal struct CTrace { }
+    internal struct CTraceCategory { }
+    internal struct CTraceFileAndLineInfo { }
+}
