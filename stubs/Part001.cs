@@ -1,7 +1,9 @@
 // Stand-in for outside code used by 001_part only: MFC, Win32 and Winsock types
 // and the functions 001_part declares partial.
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Text;
 
 internal partial class Module
 {
@@ -43,7 +45,297 @@ internal partial class Module
         return DaoDatabases.Open.Contains((IntPtr)p0) ? 1 : 0;
     }
 
-    public static void Main() { }
+}
+
+// MFC stand-in: no windows are drawn. Objects live in the program's memory; the
+// stand-in keeps each window's state itself, keyed by the object's address.
+// A CWnd is 80 bytes and a CDialog 112; a dialog's vtable (at +0, set by its
+// constructor) holds DoDataExchange in slot 0 and OnInitDialog in slot 1.
+// DoModal prints the dialog, reads "id=value" lines from standard input until an
+// empty line, then does what OK does and returns IDOK.
+internal class MfcControl
+{
+    public int Id;
+    public string Kind;
+    public string Text = "";
+    public int Check;
+    public int GroupStart;
+    public double Date;
+    public uint Address;
+    public int Icon;
+    public bool Enabled = true;
+}
+
+internal class MfcDialog
+{
+    public uint Template;
+    public int Icon;
+    public SortedDictionary<int, MfcControl> Controls = new SortedDictionary<int, MfcControl>();
+}
+
+internal partial class Module
+{
+    static readonly Dictionary<IntPtr, MfcDialog> dialogs = new Dictionary<IntPtr, MfcDialog>();
+    static readonly Dictionary<IntPtr, string> controlKinds = new Dictionary<IntPtr, string>();
+    static readonly Dictionary<IntPtr, MfcControl> attachedControls = new Dictionary<IntPtr, MfcControl>();
+    static readonly Encoding ansi = Encoding.GetEncoding(932);
+    static unsafe CWinApp* currentApp;
+
+    public static unsafe partial CWinApp* ConstructWinApp(CWinApp* p0, sbyte* p1)
+    {
+        currentApp = p0;
+        return p0;
+    }
+
+    public static unsafe partial void DestroyWinApp(CWinApp* p0)
+    {
+        if (currentApp == p0)
+            currentApp = null;
+    }
+
+    public static unsafe partial CWinApp* AfxGetApp()
+    {
+        return currentApp;
+    }
+
+    // An icon handle points at the resource id of the icon.
+    public static unsafe partial HICON__* LoadAppIcon(CWinApp* p0, uint p1)
+    {
+        int* icon = (int*)Marshal.AllocHGlobal(4);
+        *icon = (int)p1;
+        return (HICON__*)icon;
+    }
+
+    static unsafe int IconId(HICON__* icon)
+    {
+        return icon == null ? 0 : *(int*)icon;
+    }
+
+    public static unsafe partial CDialog* ConstructDialog(CDialog* p0, uint p1, CWnd* p2)
+    {
+        memset(p0, 0, 112u);
+        dialogs[(IntPtr)p0] = new MfcDialog { Template = p1 };
+        return p0;
+    }
+
+    public static unsafe partial void DestroyDialog(CDialog* p0)
+    {
+        dialogs.Remove((IntPtr)p0);
+    }
+
+    static unsafe void ConstructControl(void* p, string kind)
+    {
+        memset(p, 0, 80u);
+        controlKinds[(IntPtr)p] = kind;
+    }
+
+    public static unsafe partial CButton* ConstructButton(CButton* p0) { ConstructControl(p0, "button"); return p0; }
+    public static unsafe partial CEdit* ConstructEdit(CEdit* p0) { ConstructControl(p0, "edit"); return p0; }
+    public static unsafe partial CComboBox* ConstructComboBox(CComboBox* p0) { ConstructControl(p0, "combobox"); return p0; }
+    public static unsafe partial CListCtrl* ConstructListCtrl(CListCtrl* p0) { ConstructControl(p0, "list"); return p0; }
+    public static unsafe partial CDateTimeCtrl* ConstructDateTimeCtrl(CDateTimeCtrl* p0) { ConstructControl(p0, "datetime"); return p0; }
+    public static unsafe partial CProgressCtrl* ConstructProgressCtrl(CProgressCtrl* p0) { ConstructControl(p0, "progress"); return p0; }
+
+    // COleDateTime: the OLE date at +0, its status at +8 (0: valid).
+    public static unsafe partial ATL.COleDateTime* ConstructOleDateTime(ATL.COleDateTime* p0)
+    {
+        *(double*)p0 = 0;
+        *(int*)((byte*)p0 + 8) = 0;
+        return p0;
+    }
+
+    public static unsafe partial void WndDoDataExchange(CWnd* p0, CDataExchange* p1)
+    {
+    }
+
+    static unsafe void UpdateData(CDialog* dialog, bool save)
+    {
+        byte* exchange = stackalloc byte[8];
+        *(int*)exchange = save ? 1 : 0;
+        *(CDialog**)(exchange + 4) = dialog;
+        ((delegate*<CDialog*, CDataExchange*, void>)(*(void***)dialog)[0])(dialog, (CDataExchange*)exchange);
+    }
+
+    public static unsafe partial int DialogOnInitDialog(CDialog* p0)
+    {
+        UpdateData(p0, false);
+        return 1;
+    }
+
+    public static unsafe partial int DoModal(CDialog* p0)
+    {
+        MfcDialog dialog = dialogs[(IntPtr)p0];
+        ((delegate*<CDialog*, int>)(*(void***)p0)[1])(p0);
+        Console.WriteLine("dialog {0}{1}", dialog.Template, dialog.Icon != 0 ? " icon=" + dialog.Icon : "");
+        foreach (MfcControl control in dialog.Controls.Values)
+            Console.WriteLine("  {0} {1}{2} {3}", control.Id, control.Kind, ShowValue(control), control.Enabled ? "enabled" : "disabled");
+        string line;
+        while (!string.IsNullOrEmpty(line = Console.In.ReadLine()))
+        {
+            string[] parts = line.Split(new[] { '=' }, 2);
+            int id = parts.Length == 2 && int.TryParse(parts[0].Trim(), out id) ? id : 0;
+            // A radio button after the last one known joins its group.
+            if (!dialog.Controls.ContainsKey(id) && dialog.Controls.TryGetValue(id - 1, out MfcControl before) && before.Kind == "radio")
+                dialog.Controls[id] = new MfcControl { Id = id, Kind = "radio", GroupStart = before.GroupStart };
+            if (dialog.Controls.TryGetValue(id, out MfcControl control))
+                SetValue(dialog, control, parts[1]);
+            else
+                Console.WriteLine("no control: {0}", line);
+        }
+        UpdateData(p0, true);
+        return 1;
+    }
+
+    static string ShowValue(MfcControl control)
+    {
+        switch (control.Kind)
+        {
+            case "edit":
+            case "combobox": return " text=\"" + control.Text + "\"";
+            case "check": return " check=" + control.Check;
+            case "radio": return " radio=" + control.Check;
+            case "datetime": return " date=" + DateTime.FromOADate(control.Date).ToString("yyyy-MM-dd HH:mm:ss");
+            case "ipaddress": return " address=" + (control.Address >> 24) + "." + (control.Address >> 16 & 255) + "." + (control.Address >> 8 & 255) + "." + (control.Address & 255);
+            case "button": return control.Icon != 0 ? " icon=" + control.Icon : "";
+            default: return "";
+        }
+    }
+
+    static void SetValue(MfcDialog dialog, MfcControl control, string value)
+    {
+        switch (control.Kind)
+        {
+            case "check": control.Check = int.Parse(value); break;
+            case "radio":
+                if (int.Parse(value) != 0)
+                    foreach (MfcControl other in dialog.Controls.Values)
+                        if (other.Kind == "radio" && other.GroupStart == control.GroupStart)
+                            other.Check = 0;
+                control.Check = int.Parse(value);
+                break;
+            case "datetime": control.Date = DateTime.Parse(value).ToOADate(); break;
+            case "ipaddress":
+                string[] octets = value.Split('.');
+                control.Address = 0;
+                foreach (string octet in octets)
+                    control.Address = control.Address << 8 | byte.Parse(octet);
+                break;
+            default: control.Text = value; break;
+        }
+    }
+
+    static unsafe MfcControl DialogControl(CDataExchange* exchange, int id, string kind)
+    {
+        MfcDialog dialog = dialogs[*(IntPtr*)((byte*)exchange + 4)];
+        if (!dialog.Controls.TryGetValue(id, out MfcControl control))
+            dialog.Controls[id] = control = new MfcControl { Id = id, Kind = kind };
+        return control;
+    }
+
+    static unsafe bool Saving(CDataExchange* exchange)
+    {
+        return *(int*)exchange != 0;
+    }
+
+    public static unsafe partial void DDX_Control(CDataExchange* p0, int p1, CWnd* p2)
+    {
+        MfcControl control = DialogControl(p0, p1, controlKinds[(IntPtr)p2]);
+        control.Kind = controlKinds[(IntPtr)p2];
+        attachedControls[(IntPtr)p2] = control;
+    }
+
+    static unsafe void ExchangeText(CDataExchange* exchange, int id, ATL.i* value, string kind)
+    {
+        MfcControl control = DialogControl(exchange, id, kind);
+        if (!Saving(exchange))
+        {
+            control.Text = ansi.GetString((byte*)GetString((ATL.l*)value), GetLength((ATL.l*)value));
+            return;
+        }
+        fixed (byte* text = ansi.GetBytes(control.Text + "\0"))
+            AssignString(value, (sbyte*)text);
+    }
+
+    public static unsafe partial void DDX_Text(CDataExchange* p0, int p1, global::ATL.i* p2)
+    {
+        ExchangeText(p0, p1, p2, "edit");
+    }
+
+    public static unsafe partial void DDX_CBString(CDataExchange* p0, int p1, global::ATL.i* p2)
+    {
+        ExchangeText(p0, p1, p2, "combobox");
+    }
+
+    public static unsafe partial void DDX_Check(CDataExchange* p0, int p1, int* p2)
+    {
+        MfcControl control = DialogControl(p0, p1, "check");
+        if (Saving(p0))
+            *p2 = control.Check;
+        else
+            control.Check = *p2;
+    }
+
+    // The group is the run of radio buttons from the first id on.
+    public static unsafe partial void DDX_Radio(CDataExchange* p0, int p1, int* p2)
+    {
+        MfcDialog dialog = dialogs[*(IntPtr*)((byte*)p0 + 4)];
+        for (int index = 0; index <= (Saving(p0) ? 0 : Math.Max(0, *p2)); index++)
+            DialogControl(p0, p1 + index, "radio").GroupStart = p1;
+        if (Saving(p0))
+            *p2 = -1;
+        for (int id = p1; dialog.Controls.TryGetValue(id, out MfcControl control) && control.Kind == "radio" && control.GroupStart == p1; id++)
+        {
+            if (!Saving(p0))
+                control.Check = id - p1 == *p2 ? 1 : 0;
+            else if (control.Check != 0)
+                *p2 = id - p1;
+        }
+    }
+
+    public static unsafe partial void DDX_DateTimeCtrl(CDataExchange* p0, int p1, global::ATL.COleDateTime* p2)
+    {
+        MfcControl control = DialogControl(p0, p1, "datetime");
+        if (Saving(p0))
+        {
+            *(double*)p2 = control.Date;
+            *(int*)((byte*)p2 + 8) = 0;
+        }
+        else
+        {
+            control.Date = *(double*)p2;
+        }
+    }
+
+    public static unsafe partial void DDX_IPAddress(CDataExchange* p0, int p1, uint* p2)
+    {
+        MfcControl control = DialogControl(p0, p1, "ipaddress");
+        if (Saving(p0))
+            *p2 = control.Address;
+        else
+            control.Address = *p2;
+    }
+
+    public static unsafe partial HICON__* SetWindowIcon(CWnd* p0, HICON__* p1, int p2)
+    {
+        MfcDialog dialog = dialogs[(IntPtr)p0];
+        int previous = dialog.Icon;
+        dialog.Icon = IconId(p1);
+        return previous == IconId(p1) ? p1 : null;
+    }
+
+    public static unsafe partial HICON__* SetButtonIcon(CButton* p0, HICON__* p1)
+    {
+        attachedControls[(IntPtr)p0].Icon = IconId(p1);
+        return null;
+    }
+
+    public static unsafe partial int EnableWnd(CWnd* p0, int p1)
+    {
+        MfcControl control = attachedControls[(IntPtr)p0];
+        bool wasDisabled = !control.Enabled;
+        control.Enabled = p1 != 0;
+        return wasDisabled ? 1 : 0;
+    }
 }
 internal struct CWnd { }
 internal struct CDialog { }

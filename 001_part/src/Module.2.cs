@@ -175,15 +175,15 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CWinApp* ConstructWinApp(CWinApp* p0, sbyte* p1);
+    public static unsafe partial CWinApp* ConstructWinApp(CWinApp* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DestroyWinApp(CWinApp* p0);
+    public static unsafe partial void DestroyWinApp(CWinApp* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int DoModal(CDialog* p0);
+    public static unsafe partial int DoModal(CDialog* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -215,28 +215,28 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CWinApp* AfxGetApp();
+    public static unsafe partial CWinApp* AfxGetApp();
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe HICON__* LoadAppIcon(CWinApp* p0, uint p1);
+    public static unsafe partial HICON__* LoadAppIcon(CWinApp* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CDialog* ConstructDialog(CDialog* p0, uint p1, CWnd* p2);
+    public static unsafe partial CDialog* ConstructDialog(CDialog* p0, uint p1, CWnd* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DestroyDialog(CDialog* p0);
+    public static unsafe partial void DestroyDialog(CDialog* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void WndDoDataExchange(CWnd* p0, CDataExchange* p1);
+    public static unsafe partial void WndDoDataExchange(CWnd* p0, CDataExchange* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe HICON__* SetWindowIcon(CWnd* p0, HICON__* p1, int p2);
+    public static unsafe partial HICON__* SetWindowIcon(CWnd* p0, HICON__* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -248,7 +248,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int DialogOnInitDialog(CDialog* p0);
+    public static unsafe partial int DialogOnInitDialog(CDialog* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -347,7 +347,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CButton* ConstructButton(CButton* p0);
+    public static unsafe partial CButton* ConstructButton(CButton* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -355,15 +355,15 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
+    public static unsafe partial void DDX_Control(CDataExchange* p0, int p1, CWnd* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int EnableWnd(CWnd* p0, int p1);
+    public static unsafe partial int EnableWnd(CWnd* p0, int p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe HICON__* SetButtonIcon(CButton* p0, HICON__* p1);
+    public static unsafe partial HICON__* SetButtonIcon(CButton* p0, HICON__* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -397,17 +397,17 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CDateTimeCtrl* ConstructDateTimeCtrl(CDateTimeCtrl* p0);
+    public static unsafe partial CDateTimeCtrl* ConstructDateTimeCtrl(CDateTimeCtrl* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CProgressCtrl* ConstructProgressCtrl(CProgressCtrl* p0);
+    public static unsafe partial CProgressCtrl* ConstructProgressCtrl(CProgressCtrl* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CEdit* ConstructEdit(CEdit* p0);
+    public static unsafe partial CEdit* ConstructEdit(CEdit* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -427,19 +427,19 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_Radio(CDataExchange* p0, int p1, int* p2);
+    public static unsafe partial void DDX_Radio(CDataExchange* p0, int p1, int* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_Text(CDataExchange* p0, int p1, global::ATL.i* p2);
+    public static unsafe partial void DDX_Text(CDataExchange* p0, int p1, global::ATL.i* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_DateTimeCtrl(CDataExchange* p0, int p1, global::ATL.COleDateTime* p2);
+    public static unsafe partial void DDX_DateTimeCtrl(CDataExchange* p0, int p1, global::ATL.COleDateTime* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_Check(CDataExchange* p0, int p1, int* p2);
+    public static unsafe partial void DDX_Check(CDataExchange* p0, int p1, int* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -537,7 +537,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe ATL.COleDateTime* ConstructOleDateTime(global::ATL.COleDateTime* p0);
+    public static unsafe partial ATL.COleDateTime* ConstructOleDateTime(global::ATL.COleDateTime* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -612,7 +612,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CListCtrl* ConstructListCtrl(CListCtrl* p0);
+    public static unsafe partial CListCtrl* ConstructListCtrl(CListCtrl* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -832,7 +832,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_IPAddress(CDataExchange* p0, int p1, uint* p2);
+    public static unsafe partial void DDX_IPAddress(CDataExchange* p0, int p1, uint* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -849,7 +849,7 @@ internal partial class Module
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     [SpecialName]
-    public static extern unsafe CComboBox* ConstructComboBox(CComboBox* p0);
+    public static unsafe partial CComboBox* ConstructComboBox(CComboBox* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -857,7 +857,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DDX_CBString(CDataExchange* p0, int p1, global::ATL.i* p2);
+    public static unsafe partial void DDX_CBString(CDataExchange* p0, int p1, global::ATL.i* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
