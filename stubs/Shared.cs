@@ -58,15 +58,15 @@ internal partial class Module
             p3 = new string(p2).Length + 1;
         // CP_ACP and CP_THREAD_ACP: the ANSI code page of this Japanese program, Shift_JIS.
         Encoding encoding = Encoding.GetEncoding(p0 == 0 || p0 == 3 ? 932 : (int)p0);
-        int count = encoding.GetByteCount(p2, p3);
+        byte[] bytes = encoding.GetBytes(new string(p2, 0, p3));
         if (p5 == 0)
-            return count;
-        if (count > p5)
-        {
-            lastError = 122;
-            return 0;
-        }
-        return encoding.GetBytes(p2, p3, (byte*)p4, p5);
+            return bytes.Length;
+        // Like Windows, a buffer too small gets what fits, and the call fails.
+        Marshal.Copy(bytes, 0, (IntPtr)p4, Math.Min(bytes.Length, p5));
+        if (bytes.Length <= p5)
+            return bytes.Length;
+        lastError = 122;
+        return 0;
     }
 
     public static unsafe partial int WideCharToMultiByte(uint p0, uint p1, ushort* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7)

@@ -1,18 +1,72 @@
-using System.Runtime.InteropServices;
-using System.Text;
 using Xunit;
+using static Native;
 
 public unsafe class StringTests
 {
     [Fact]
-    public void Probe()
+    public void AssignAndAppendBuildTheText()
     {
-        Assert.Equal(4, System.IntPtr.Size);
-        var s = (ATL.i*)Marshal.AllocHGlobal(4);
-        Module.ConstructString(s);
-        fixed (byte* t = Encoding.ASCII.GetBytes("hello\0"))
-            Module.AssignString(s, (sbyte*)t);
-        Assert.Equal("hello", Marshal.PtrToStringAnsi((System.IntPtr)Module.GetString((ATL.l*)s)));
-        Module.DestroyString(s);
+        ATL.i* s = NewString("mail");
+        Module.AppendString(s, Bytes("box"));
+        Assert.Equal("mailbox", Text(s));
+        ATL.i* other = NewString("closet");
+        Module.AppendString(s, (ATL.l*)other);
+        Assert.Equal("mailboxcloset", Text(s));
+        Module.AssignString(s, other);
+        Assert.Equal("closet", Text(s));
+        Module.AppendString(s, Module.GetString((ATL.l*)s));
+        Assert.Equal("closetcloset", Text(s));
+    }
+
+    [Fact]
+    public void CompareOrdersByBytes()
+    {
+        ATL.i* a = NewString("abc");
+        ATL.i* b = NewString("abd");
+        Assert.True(Module.StringGreaterThan(b, a));
+        Assert.False(Module.StringGreaterThan(a, b));
+        Assert.True(Module.StringNotEqual(a, b));
+        Assert.False(Module.StringNotEqual(a, NewString("abc")));
+    }
+
+    [Fact]
+    public void EmptyingGivesTheSharedEmptyString()
+    {
+        ATL.i* s = NewString("text");
+        Assert.False(Module.IsEmpty((ATL.l*)s));
+        Module.AssignString(s, Bytes(""));
+        Assert.True(Module.IsEmpty((ATL.l*)s));
+        Assert.True(Module.GetData((ATL.l*)NewString()) == Module.GetData((ATL.l*)s));
+    }
+
+    [Fact]
+    public void CopiesShareUntilOneIsWritten()
+    {
+        ATL.i* s = NewString("shared");
+        ATL.i* copy = (ATL.i*)Alloc(4);
+        Module.ConstructString(copy, s);
+        Assert.True(Module.GetData((ATL.l*)s) == Module.GetData((ATL.l*)copy));
+        Assert.True(Module.IsShared(Module.GetData((ATL.l*)s)));
+        Module.AppendString(copy, Bytes("!"));
+        Assert.True(Module.GetData((ATL.l*)s) != Module.GetData((ATL.l*)copy));
+        Assert.Equal("shared", Text(s));
+        Assert.Equal("shared!", Text(copy));
+        Assert.False(Module.IsShared(Module.GetData((ATL.l*)s)));
+        Module.DestroyString(copy);
+        Module.AssignString(s, Bytes("a much longer text than before"));
+        Assert.Equal("a much longer text than before", Text(s));
+    }
+
+    [Fact]
+    public void WideTextBecomesShiftJis()
+    {
+        ATL.i* s = NewString();
+        fixed (char* wide = "日本 mail")
+            Module.AssignString(s, wide);
+        Assert.Equal(new byte[] { 0x93, 0xFA, 0x96, 0x7B, 0x20, 0x6D, 0x61, 0x69, 0x6C }, Sjis.GetBytes(Text(s)));
+        Assert.Equal(9, Module.GetLength((ATL.l*)s));
+        fixed (char* empty = "")
+            Module.AssignString(s, empty);
+        Assert.True(Module.IsEmpty((ATL.l*)s));
     }
 }
