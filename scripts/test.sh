@@ -8,6 +8,7 @@ bash scripts/mono32.sh
 for part in 001_part 002_part; do
   dotnet build "tests/$part.Tests" -nologo -v q -clp:ErrorsOnly
 done
+dotnet build examples/JisToSjis -nologo -v q -clp:ErrorsOnly
 RUNNER="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 bash scripts/mono32.sh "$RUNNER" \
   tests/001_part.Tests/bin/Debug/net48/001_part.Tests.dll \

@@ -115,8 +115,7 @@ internal unsafe partial class Module
 
 	public static void acc(std.bk* p, uint _Newsize)
 	{
-		*(int*)((nint)p + 20) = (int)_Newsize;
-		MyPtr(p)[_Newsize] = 0;
+		abx((std.am*)p, _Newsize);
 	}
 
 	public static void ach(std.am* p, uint _Newsize, uint _Oldlen)
@@ -139,20 +138,7 @@ internal unsafe partial class Module
 
 	public static void acj(std.bk* p, uint _Newsize, uint _Oldlen)
 	{
-		uint capacity = _Newsize | 15u;
-		if (MaxSize(p) < capacity)
-		{
-			capacity = _Newsize;
-		}
-		sbyte* buffer = Allocate((std.bi*)p, capacity + 1u);
-		if (0u < _Oldlen)
-		{
-			CopyTraits(buffer, MyPtr(p), _Oldlen);
-		}
-		Tidy(p, true, 0u);
-		*(int*)((nint)p + 4) = (int)buffer;
-		*(int*)((nint)p + 24) = (int)capacity;
-		acc(p, _Oldlen);
+		ach((std.am*)p, _Newsize, _Oldlen);
 	}
 
 	[SpecialName]

@@ -1,31 +1,9 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
-using System.Text;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
-// Memory and CStrings for the tests, made and read through the program's own functions.
-static unsafe class Native
+// CStrings for the tests, made and read through the program's own functions.
+static unsafe partial class Native
 {
-    public static readonly Encoding Sjis = Encoding.GetEncoding(932);
-
-    public static byte* Alloc(int size)
-    {
-        byte* p = (byte*)Marshal.AllocHGlobal(size);
-        for (int i = 0; i < size; i++)
-            p[i] = 0;
-        return p;
-    }
-
-    public static sbyte* Bytes(string text)
-    {
-        byte[] bytes = Sjis.GetBytes(text + "\0");
-        byte* p = Alloc(bytes.Length);
-        Marshal.Copy(bytes, 0, (IntPtr)p, bytes.Length);
-        return (sbyte*)p;
-    }
-
     public static ATL.i* NewString(string text = null)
     {
         ATL.i* p = (ATL.i*)Alloc(4);
