@@ -62,14 +62,14 @@ internal class MfcControl
     public int GroupStart;
     public double Date;
     public uint Address;
-    public int Icon;
+    public IntPtr Icon;
     public bool Enabled = true;
 }
 
 internal class MfcDialog
 {
     public uint Template;
-    public int Icon;
+    public IntPtr Icon;
     public SortedDictionary<int, MfcControl> Controls = new SortedDictionary<int, MfcControl>();
 }
 
@@ -79,6 +79,7 @@ internal partial class Module
     static readonly Dictionary<IntPtr, string> controlKinds = new Dictionary<IntPtr, string>();
     static readonly Dictionary<IntPtr, MfcControl> attachedControls = new Dictionary<IntPtr, MfcControl>();
     static readonly Encoding ansi = Encoding.GetEncoding(932);
+    static readonly Dictionary<uint, IntPtr> icons = new Dictionary<uint, IntPtr>();
     static unsafe CWinApp* currentApp;
 
     public static unsafe partial CWinApp* ConstructWinApp(CWinApp* p0, sbyte* p1)
@@ -98,17 +99,20 @@ internal partial class Module
         return currentApp;
     }
 
-    // An icon handle points at the resource id of the icon.
+    // An icon handle points at the resource id of the icon; one handle an id.
     public static unsafe partial HICON__* LoadAppIcon(CWinApp* p0, uint p1)
     {
-        int* icon = (int*)Marshal.AllocHGlobal(4);
-        *icon = (int)p1;
+        if (!icons.TryGetValue(p1, out IntPtr icon))
+        {
+            icons[p1] = icon = Marshal.AllocHGlobal(4);
+            *(int*)icon = (int)p1;
+        }
         return (HICON__*)icon;
     }
 
-    static unsafe int IconId(HICON__* icon)
+    static unsafe string ShowIcon(IntPtr icon)
     {
-        return icon == null ? 0 : *(int*)icon;
+        return icon == IntPtr.Zero ? "" : " icon=" + *(int*)icon;
     }
 
     public static unsafe partial CDialog* ConstructDialog(CDialog* p0, uint p1, CWnd* p2)
@@ -166,7 +170,7 @@ internal partial class Module
     {
         MfcDialog dialog = dialogs[(IntPtr)p0];
         ((delegate*<CDialog*, int>)(*(void***)p0)[1])(p0);
-        Console.WriteLine("dialog {0}{1}", dialog.Template, dialog.Icon != 0 ? " icon=" + dialog.Icon : "");
+        Console.WriteLine("dialog {0}{1}", dialog.Template, ShowIcon(dialog.Icon));
         foreach (MfcControl control in dialog.Controls.Values)
             Console.WriteLine("  {0} {1}{2} {3}", control.Id, control.Kind, ShowValue(control), control.Enabled ? "enabled" : "disabled");
         string line;
@@ -177,10 +181,10 @@ internal partial class Module
             // A radio button after the last one known joins its group.
             if (!dialog.Controls.ContainsKey(id) && dialog.Controls.TryGetValue(id - 1, out MfcControl before) && before.Kind == "radio")
                 dialog.Controls[id] = new MfcControl { Id = id, Kind = "radio", GroupStart = before.GroupStart };
-            if (dialog.Controls.TryGetValue(id, out MfcControl control))
-                SetValue(dialog, control, parts[1]);
-            else
+            if (!dialog.Controls.TryGetValue(id, out MfcControl control))
                 Console.WriteLine("no control: {0}", line);
+            else if (!TrySetValue(dialog, control, parts[1]))
+                Console.WriteLine("bad value: {0}", line);
         }
         UpdateData(p0, true);
         return 1;
@@ -196,8 +200,25 @@ internal partial class Module
             case "radio": return " radio=" + control.Check;
             case "datetime": return " date=" + DateTime.FromOADate(control.Date).ToString("yyyy-MM-dd HH:mm:ss");
             case "ipaddress": return " address=" + (control.Address >> 24) + "." + (control.Address >> 16 & 255) + "." + (control.Address >> 8 & 255) + "." + (control.Address & 255);
-            case "button": return control.Icon != 0 ? " icon=" + control.Icon : "";
+            case "button": return ShowIcon(control.Icon);
             default: return "";
+        }
+    }
+
+    static bool TrySetValue(MfcDialog dialog, MfcControl control, string value)
+    {
+        try
+        {
+            SetValue(dialog, control, value);
+            return true;
+        }
+        catch (FormatException)
+        {
+            return false;
+        }
+        catch (OverflowException)
+        {
+            return false;
         }
     }
 
@@ -318,15 +339,17 @@ internal partial class Module
     public static unsafe partial HICON__* SetWindowIcon(CWnd* p0, HICON__* p1, int p2)
     {
         MfcDialog dialog = dialogs[(IntPtr)p0];
-        int previous = dialog.Icon;
-        dialog.Icon = IconId(p1);
-        return previous == IconId(p1) ? p1 : null;
+        IntPtr previous = dialog.Icon;
+        dialog.Icon = (IntPtr)p1;
+        return (HICON__*)previous;
     }
 
     public static unsafe partial HICON__* SetButtonIcon(CButton* p0, HICON__* p1)
     {
-        attachedControls[(IntPtr)p0].Icon = IconId(p1);
-        return null;
+        MfcControl control = attachedControls[(IntPtr)p0];
+        IntPtr previous = control.Icon;
+        control.Icon = (IntPtr)p1;
+        return (HICON__*)previous;
     }
 
     public static unsafe partial int EnableWnd(CWnd* p0, int p1)

@@ -205,4 +205,21 @@ public unsafe class MailTests
         Module.ConstructDaoDatabase((CDaoDatabase*)database, null);
         Assert.False(Module.McDBIsOpen((McDB*)&database));
     }
+
+    [Fact]
+    public void ArrayGrowthKeepsElementsAndShrinkingReleasesThem()
+    {
+        byte* array = Alloc(20);
+        Fill(array, "label", "kept");
+        ATL.i* share = NewString();
+        Module.AssignString(share, (ATL.i*)((byte*)Module.bzs((bq*)array, 0) + 4));
+        Module.caa((bq*)array, 40, -1);
+        Assert.Equal(40, *(int*)(array + 12));
+        Assert.Equal("kept", Text((byte*)Module.bzs((bq*)array, 0) + 4));
+        Assert.Equal("", Text(Module.bzs((bq*)array, 39)));
+        Assert.True(Module.IsShared(Module.GetData((ATL.l*)share)));
+        Module.RemoveAll((bq*)array);
+        Assert.False(Module.IsShared(Module.GetData((ATL.l*)share)));
+        Assert.Equal("kept", Text(share));
+    }
 }

@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Xunit;
 using static Native;
 
@@ -67,6 +68,22 @@ public unsafe class StringTests
         Assert.Equal(9, Module.GetLength((ATL.l*)s));
         fixed (char* empty = "")
             Module.AssignString(s, empty);
+        Assert.True(Module.IsEmpty((ATL.l*)s));
+    }
+
+    [Fact]
+    public void NullTextThrowsAndLockedDataIsCopiedNotShared()
+    {
+        ATL.i* s = NewString("locked");
+        Assert.Equal(unchecked((int)0x80070057), Assert.Throws<COMException>(() => Module.SetString((ATL.l*)s, null, 3)).ErrorCode);
+        ATL.CStringData* data = Module.GetData((ATL.l*)s);
+        *(int*)((byte*)data + 12) = -1;
+        ATL.i* copy = (ATL.i*)Alloc(4);
+        Module.ConstructString(copy, s);
+        Assert.True(Module.GetData((ATL.l*)copy) != data);
+        Assert.Equal("locked", Text(copy));
+        Module.AssignString(s, Bytes(""));
+        Assert.True(Module.GetData((ATL.l*)s) == data);
         Assert.True(Module.IsEmpty((ATL.l*)s));
     }
 }

@@ -48,5 +48,6 @@ public unsafe class StdStringTests
         Assert.True(Module.MyPtr(p) == (sbyte*)p + 4);
         Assert.Equal(15u, *(uint*)((byte*)p + 24));
         Assert.Equal("mb", Read(p));
+        Assert.Throws<InvalidOperationException>(() => Module.Grow(p, uint.MaxValue, false));
     }
 }
