@@ -44,7 +44,6 @@ internal partial class Module
     {
         return DaoDatabases.Open.Contains((IntPtr)p0) ? 1 : 0;
     }
-
 }
 
 // MFC stand-in: no windows are drawn. Objects live in the program's memory; the
@@ -228,11 +227,12 @@ internal partial class Module
         {
             case "check": control.Check = int.Parse(value); break;
             case "radio":
-                if (int.Parse(value) != 0)
+                int check = int.Parse(value);
+                if (check != 0)
                     foreach (MfcControl other in dialog.Controls.Values)
                         if (other.Kind == "radio" && other.GroupStart == control.GroupStart)
                             other.Check = 0;
-                control.Check = int.Parse(value);
+                control.Check = check;
                 break;
             case "datetime": control.Date = DateTime.Parse(value).ToOADate(); break;
             case "ipaddress":
@@ -245,9 +245,14 @@ internal partial class Module
         }
     }
 
+    static unsafe MfcDialog ExchangeDialog(CDataExchange* exchange)
+    {
+        return dialogs[*(IntPtr*)((byte*)exchange + 4)];
+    }
+
     static unsafe MfcControl DialogControl(CDataExchange* exchange, int id, string kind)
     {
-        MfcDialog dialog = dialogs[*(IntPtr*)((byte*)exchange + 4)];
+        MfcDialog dialog = ExchangeDialog(exchange);
         if (!dialog.Controls.TryGetValue(id, out MfcControl control))
             dialog.Controls[id] = control = new MfcControl { Id = id, Kind = kind };
         return control;
@@ -260,8 +265,9 @@ internal partial class Module
 
     public static unsafe partial void DDX_Control(CDataExchange* p0, int p1, CWnd* p2)
     {
-        MfcControl control = DialogControl(p0, p1, controlKinds[(IntPtr)p2]);
-        control.Kind = controlKinds[(IntPtr)p2];
+        string kind = controlKinds[(IntPtr)p2];
+        MfcControl control = DialogControl(p0, p1, kind);
+        control.Kind = kind;
         attachedControls[(IntPtr)p2] = control;
     }
 
@@ -299,14 +305,15 @@ internal partial class Module
     // The group is the run of radio buttons from the first id on.
     public static unsafe partial void DDX_Radio(CDataExchange* p0, int p1, int* p2)
     {
-        MfcDialog dialog = dialogs[*(IntPtr*)((byte*)p0 + 4)];
-        for (int index = 0; index <= (Saving(p0) ? 0 : Math.Max(0, *p2)); index++)
+        MfcDialog dialog = ExchangeDialog(p0);
+        bool saving = Saving(p0);
+        for (int index = 0; index <= (saving ? 0 : Math.Max(0, *p2)); index++)
             DialogControl(p0, p1 + index, "radio").GroupStart = p1;
-        if (Saving(p0))
+        if (saving)
             *p2 = -1;
         for (int id = p1; dialog.Controls.TryGetValue(id, out MfcControl control) && control.Kind == "radio" && control.GroupStart == p1; id++)
         {
-            if (!Saving(p0))
+            if (!saving)
                 control.Check = id - p1 == *p2 ? 1 : 0;
             else if (control.Check != 0)
                 *p2 = id - p1;
@@ -360,6 +367,7 @@ internal partial class Module
         return wasDisabled ? 1 : 0;
     }
 }
+
 internal struct CWnd { }
 internal struct CDialog { }
 internal struct CWinApp { }

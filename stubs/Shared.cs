@@ -54,11 +54,11 @@ internal partial class Module
 
     public static unsafe partial int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7)
     {
-        if (p3 < 0)
-            p3 = new string(p2).Length + 1;
+        // A length of -1: the text up to and with its closing 0.
+        string text = p3 < 0 ? new string(p2) + "\0" : new string(p2, 0, p3);
         // CP_ACP and CP_THREAD_ACP: the ANSI code page of this Japanese program, Shift_JIS.
         Encoding encoding = Encoding.GetEncoding(p0 == 0 || p0 == 3 ? 932 : (int)p0);
-        byte[] bytes = encoding.GetBytes(new string(p2, 0, p3));
+        byte[] bytes = encoding.GetBytes(text);
         if (p5 == 0)
             return bytes.Length;
         // Like Windows, a buffer too small gets what fits, and the call fails.
@@ -148,6 +148,7 @@ internal struct tagVARIANT { }
 namespace ATL
 {
     internal struct CStringData { }
+
     // Stand-in for ATL's string manager: string data on the C heap and one shared empty string.
     internal unsafe struct IAtlStringMgr
     {
@@ -198,6 +199,7 @@ namespace ATL
             return nil;
         }
     }
+
     internal struct COleDateTime { }
     internal struct CComBSTR { }
     internal struct CTrace { }
