@@ -2,6 +2,7 @@
 // and the functions 001_part declares partial.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -237,9 +238,12 @@ internal partial class Module
             case "datetime": control.Date = DateTime.Parse(value).ToOADate(); break;
             case "ipaddress":
                 string[] octets = value.Split('.');
-                control.Address = 0;
+                if (octets.Length != 4)
+                    throw new FormatException();
+                uint address = 0;
                 foreach (string octet in octets)
-                    control.Address = control.Address << 8 | byte.Parse(octet);
+                    address = address << 8 | byte.Parse(octet, NumberStyles.None);
+                control.Address = address;
                 break;
             default: control.Text = value; break;
         }
