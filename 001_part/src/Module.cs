@@ -998,7 +998,7 @@ internal partial class Module
                 kanji = false;
                 src += 3;
             }
-            else if (lpOrg[src] >= 33 && lpOrg[src] <= 126 && kanji)
+            else if (lpOrg[src] >= 33 && lpOrg[src] <= 126 && kanji && lpOrg[src + 1] != 0)
             {
                 ushort jis = (ushort)((byte)lpOrg[src + 1] | (byte)lpOrg[src] << 8);
                 lpDest[dest] = (sbyte)(_mbcjistojms(jis) >> 8);

@@ -1395,7 +1395,7 @@ internal unsafe partial class Module
 				kanji = false;
 				src += 3;
 			}
-			else if (lpOrg[src] >= 33 && lpOrg[src] <= 126 && kanji)
+			else if (lpOrg[src] >= 33 && lpOrg[src] <= 126 && kanji && lpOrg[src + 1] != 0)
 			{
 				uint jis = (uint)(((byte)lpOrg[src] << 8) | (byte)lpOrg[src + 1]);
 				lpDest[dest] = (sbyte)(_mbcjistojms(jis) >> 8);

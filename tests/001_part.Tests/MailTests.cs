@@ -89,6 +89,12 @@ public unsafe class MailTests
         source[1] = 0;
         Module.JisToSjis(null, (sbyte*)source, (sbyte*)dest);
         Assert.Equal(new byte[] { 13, 10, 0 }, new[] { dest[0], dest[1], dest[2] });
+
+        byte[] cut = { 0x1B, 0x24, 0x42, 0x4B, 0, (byte)'a', 0 };
+        Marshal.Copy(cut, 0, (IntPtr)source, cut.Length);
+        byte* after = Alloc(64);
+        Module.JisToSjis(null, (sbyte*)source, (sbyte*)after);
+        Assert.Equal(new byte[] { (byte)'K', 0, 0 }, new[] { after[0], after[1], after[2] });
     }
 
     [Fact]

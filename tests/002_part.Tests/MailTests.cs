@@ -22,6 +22,12 @@ public unsafe class MailTests
         Module.ConvertJisToSjis(null, (sbyte*)source, (sbyte*)dest);
         Assert.Equal("日本a\r\nb", Sjis.GetString(dest, 8));
         Assert.Equal(0, dest[8]);
+
+        byte[] cut = { 0x1B, 0x24, 0x42, 0x4B, 0, (byte)'a', 0 };
+        Marshal.Copy(cut, 0, (IntPtr)source, cut.Length);
+        byte* after = Alloc(64);
+        Module.ConvertJisToSjis(null, (sbyte*)source, (sbyte*)after);
+        Assert.Equal(new byte[] { (byte)'K', 0, 0 }, new[] { after[0], after[1], after[2] });
     }
 
     [Fact]
