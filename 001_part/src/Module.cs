@@ -614,14 +614,15 @@ internal partial class Module
     {
         if (IsSmtpConnected(p) == 0)
             return 0;
+        int result = 1;
         if (shutdown(*(uint*)p, 2) != 0)
-            return 0;
+            result = 0;
         if (closesocket(*(uint*)p) != 0)
-            return 0;
+            result = 0;
         CloseHandle(*(void**)((byte*)p + 20));
         *(int*)p = -1;
         memset((byte*)p + 4, 0, 20u);
-        return 1;
+        return result;
     }
 
     public static unsafe int IsSmtpConnected(ATL.CSMTPConnection* p)
