@@ -15,6 +15,8 @@ internal partial class Module
     public const uint IDD_MCSETTING = 142u;
     public const uint IDD_MCSTATUSTIC = 143u;
 
+    public static int initmode;
+
     public static unsafe int Main()
     {
         byte* app = stackalloc byte[256];

@@ -1,11 +1,9 @@
 using System.Runtime.CompilerServices;
 
-// Members that the first commit calls and did not hold: CString data, arrays,
+// Members of the ATL and MFC classes the program uses: CString data, arrays,
 // BSTR copies, temporary buffers and Winsock start-up.
 internal partial class Module
 {
-    public static int initmode;
-
     // CString data: manager at +0, length at +4, allocated length at +8, references at +12, text at +16.
     public static unsafe ATL.CStringData* bni(ATL.CStringData* p)
     {

@@ -1,8 +1,9 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-// Members that the first commit calls and did not hold: CString data, std strings,
-// arrays, COM pointers, BSTR copies, temporary buffers and the locale reference count.
+// Members of the ATL, COM and standard library classes the library uses: CString
+// data, std strings, arrays, COM pointers, BSTR copies, temporary buffers and the
+// locale reference count.
 internal unsafe partial class Module
 {
 	public const uint ko = 4294967295u;
