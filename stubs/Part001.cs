@@ -275,24 +275,24 @@ internal partial class Module
         attachedControls[(IntPtr)p2] = control;
     }
 
-    static unsafe void ExchangeText(CDataExchange* exchange, int id, ATL.i* value, string kind)
+    static unsafe void ExchangeText(CDataExchange* exchange, int id, ATL.CStringT* value, string kind)
     {
         MfcControl control = DialogControl(exchange, id, kind);
         if (!Saving(exchange))
         {
-            control.Text = ansi.GetString((byte*)GetString((ATL.l*)value), GetLength((ATL.l*)value));
+            control.Text = ansi.GetString((byte*)GetString((ATL.CSimpleStringT*)value), GetLength((ATL.CSimpleStringT*)value));
             return;
         }
         fixed (byte* text = ansi.GetBytes(control.Text + "\0"))
             AssignString(value, (sbyte*)text);
     }
 
-    public static unsafe partial void DDX_Text(CDataExchange* p0, int p1, global::ATL.i* p2)
+    public static unsafe partial void DDX_Text(CDataExchange* p0, int p1, global::ATL.CStringT* p2)
     {
         ExchangeText(p0, p1, p2, "edit");
     }
 
-    public static unsafe partial void DDX_CBString(CDataExchange* p0, int p1, global::ATL.i* p2)
+    public static unsafe partial void DDX_CBString(CDataExchange* p0, int p1, global::ATL.CStringT* p2)
     {
         ExchangeText(p0, p1, p2, "combobox");
     }

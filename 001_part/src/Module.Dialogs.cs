@@ -74,7 +74,7 @@ internal partial class Module
         *(int*)((byte*)p + 112) = 0;
         ConstructOleDateTime((ATL.COleDateTime*)((byte*)p + 116));
         for (int offset = 128; offset <= 140; offset += 4)
-            ConstructString((ATL.i*)((byte*)p + offset));
+            ConstructString((ATL.CStringT*)((byte*)p + offset));
         *(int*)((byte*)p + 144) = 0;
         *(int*)((byte*)p + 148) = 0;
         for (int offset = 152; offset <= 392; offset += 80)
@@ -90,7 +90,7 @@ internal partial class Module
         ConstructDialog((CDialog*)p, IDD_MCMANAGEINFO, pParent);
         *(void***)p = DialogVtable((delegate*<McManageInfo*, CDataExchange*, void>)&McManageInfoDoDataExchange, (delegate*<CDialog*, int>)&DialogOnInitDialog);
         for (int offset = 192; offset <= 208; offset += 4)
-            ConstructString((ATL.i*)((byte*)p + offset));
+            ConstructString((ATL.CStringT*)((byte*)p + offset));
         return p;
     }
 
@@ -99,7 +99,7 @@ internal partial class Module
     {
         ConstructDialog((CDialog*)p, IDD_MCRESEND, pParent);
         *(void***)p = DialogVtable((delegate*<McResend*, CDataExchange*, void>)&McResendDoDataExchange, (delegate*<CDialog*, int>)&DialogOnInitDialog);
-        ConstructString((ATL.i*)((byte*)p + 112));
+        ConstructString((ATL.CStringT*)((byte*)p + 112));
         *(int*)((byte*)p + 120) = 0;
         return p;
     }
@@ -112,7 +112,7 @@ internal partial class Module
         for (int offset = 116; offset <= 452; offset += 84)
         {
             ConstructEdit((CEdit*)((byte*)p + offset));
-            ConstructString((ATL.i*)((byte*)p + offset + 80));
+            ConstructString((ATL.CStringT*)((byte*)p + offset + 80));
         }
         *(int*)((byte*)p + 536) = 0;
         *(int*)((byte*)p + 540) = 0;
@@ -133,7 +133,7 @@ internal partial class Module
         for (int offset = 116; offset <= 200; offset += 84)
         {
             ConstructEdit((CEdit*)((byte*)p + offset));
-            ConstructString((ATL.i*)((byte*)p + offset + 80));
+            ConstructString((ATL.CStringT*)((byte*)p + offset + 80));
         }
         for (int offset = 284; offset <= 524; offset += 80)
             ConstructButton((CButton*)((byte*)p + offset));
@@ -146,12 +146,12 @@ internal partial class Module
         ConstructDialog((CDialog*)p, IDD_MCSETTING, pParent);
         *(void***)p = DialogVtable((delegate*<McSetting*, CDataExchange*, void>)&McSettingDoDataExchange, (delegate*<CDialog*, int>)&DialogOnInitDialog);
         for (int offset = 112; offset <= 124; offset += 4)
-            ConstructString((ATL.i*)((byte*)p + offset));
+            ConstructString((ATL.CStringT*)((byte*)p + offset));
         *(uint*)((byte*)p + 128) = 0u;
-        ConstructString((ATL.i*)((byte*)p + 132));
+        ConstructString((ATL.CStringT*)((byte*)p + 132));
         ConstructButton((CButton*)((byte*)p + 156));
         ConstructEdit((CEdit*)((byte*)p + 236));
-        ConstructString((ATL.i*)((byte*)p + 316));
+        ConstructString((ATL.CStringT*)((byte*)p + 316));
         return p;
     }
 
@@ -163,7 +163,7 @@ internal partial class Module
         ConstructComboBox((CComboBox*)((byte*)p + 112));
         ConstructOleDateTime((ATL.COleDateTime*)((byte*)p + 192));
         ConstructOleDateTime((ATL.COleDateTime*)((byte*)p + 204));
-        ConstructString((ATL.i*)((byte*)p + 216));
+        ConstructString((ATL.CStringT*)((byte*)p + 216));
         ConstructDateTimeCtrl((CDateTimeCtrl*)((byte*)p + 244));
         ConstructDateTimeCtrl((CDateTimeCtrl*)((byte*)p + 324));
         ConstructListCtrl((CListCtrl*)((byte*)p + 404));

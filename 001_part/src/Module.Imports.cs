@@ -431,7 +431,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe partial void DDX_Text(CDataExchange* p0, int p1, global::ATL.i* p2);
+    public static unsafe partial void DDX_Text(CDataExchange* p0, int p1, global::ATL.CStringT* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -507,7 +507,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void GetWndText(CWnd* p0, global::ATL.i* p1);
+    public static extern unsafe void GetWndText(CWnd* p0, global::ATL.CStringT* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -844,7 +844,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void SerializeString(CArchive* p0, global::ATL.i* p1, int p2);
+    public static extern unsafe void SerializeString(CArchive* p0, global::ATL.CStringT* p1, int p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -857,7 +857,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe partial void DDX_CBString(CDataExchange* p0, int p1, global::ATL.i* p2);
+    public static unsafe partial void DDX_CBString(CDataExchange* p0, int p1, global::ATL.CStringT* p2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -877,7 +877,7 @@ internal partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe global::ATL.i* GetFileDialogPathName(CFileDialog* p0, global::ATL.i* p1);
+    public static extern unsafe global::ATL.CStringT* GetFileDialogPathName(CFileDialog* p0, global::ATL.CStringT* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

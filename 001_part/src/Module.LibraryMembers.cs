@@ -27,7 +27,7 @@ internal partial class Module
             (*(ATL.IAtlStringMgr**)p)->Free(p);
     }
 
-    public static unsafe void bnp(ATL.l* p)
+    public static unsafe void bnp(ATL.CSimpleStringT* p)
     {
         ATL.CStringData* data = GetData(p);
         if (*(int*)((byte*)data + 4) == 0)
@@ -42,18 +42,18 @@ internal partial class Module
         AttachData(p, manager->GetNilString());
     }
 
-    public static unsafe void bnu(ATL.l* p, int nLength)
+    public static unsafe void bnu(ATL.CSimpleStringT* p, int nLength)
     {
         *(int*)((byte*)GetData(p) + 4) = nLength;
         (*(sbyte**)p)[nLength] = 0;
     }
 
-    public static unsafe void bnq(ATL.l* p, int nLength)
+    public static unsafe void bnq(ATL.CSimpleStringT* p, int nLength)
     {
         bnu(p, nLength);
     }
 
-    public static unsafe void boa(ATL.l* p, int nLength)
+    public static unsafe void boa(ATL.CSimpleStringT* p, int nLength)
     {
         ATL.CStringData* oldData = GetData(p);
         int oldLength = *(int*)((byte*)oldData + 4);
@@ -67,7 +67,7 @@ internal partial class Module
         AttachData(p, newData);
     }
 
-    public static unsafe void bob(ATL.l* p, int nLength)
+    public static unsafe void bob(ATL.CSimpleStringT* p, int nLength)
     {
         ATL.CStringData* oldData = GetData(p);
         ATL.CStringData* newData = (*(ATL.IAtlStringMgr**)oldData)->Reallocate(oldData, nLength, 1);
@@ -77,7 +77,7 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe ATL.l* boj(ATL.l* p, ATL.IAtlStringMgr* pStringMgr)
+    public static unsafe ATL.CSimpleStringT* boj(ATL.CSimpleStringT* p, ATL.IAtlStringMgr* pStringMgr)
     {
         AttachData(p, pStringMgr->GetNilString());
         return p;
@@ -90,9 +90,9 @@ internal partial class Module
         AfxThrowOleException(hr);
     }
 
-    public static unsafe int bqj(ATL.i* p, sbyte* psz)
+    public static unsafe int bqj(ATL.CStringT* p, sbyte* psz)
     {
-        return StringCompare(GetString((ATL.l*)p), psz);
+        return StringCompare(GetString((ATL.CSimpleStringT*)p), psz);
     }
 
     public static unsafe ATL.ATLSTRINGRESOURCEIMAGE* bpi(HINSTANCE__* hInstance, uint id)
@@ -120,37 +120,37 @@ internal partial class Module
     }
 
     // Arrays: elements at +4, count at +8, capacity at +12, grow-by at +16.
-    public static unsafe MAILADDR* bms(m* p, int nIndex)
+    public static unsafe MAILADDR* bms(MailAddrArray* p, int nIndex)
     {
         return (MAILADDR*)(*(byte**)((byte*)p + 4) + nIndex * 8);
     }
 
-    public static unsafe McMPADDR* bzs(bq* p, int nIndex)
+    public static unsafe McMPADDR* bzs(McMpAddrArray* p, int nIndex)
     {
         return (McMPADDR*)(*(byte**)((byte*)p + 4) + nIndex * 8);
     }
 
-    public static unsafe void bna(m* p, int nNewSize, int nGrowBy)
+    public static unsafe void bna(MailAddrArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
     }
 
-    public static unsafe void bqq(ae* p, int nNewSize, int nGrowBy)
+    public static unsafe void bqq(StringArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 4, &ConstructStringElement, &DestroyStringElement);
     }
 
-    public static unsafe void buf(bf* p, int nNewSize, int nGrowBy)
+    public static unsafe void buf(MessageDataArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, sizeof(MessageData), &ConstructMessageElement, &DestroyMessageElement);
     }
 
-    public static unsafe void bxl(be* p, int nNewSize, int nGrowBy)
+    public static unsafe void bxl(StaticDataArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 16, &ConstructStaticElement, &DestroyStaticElement);
     }
 
-    public static unsafe void caa(bq* p, int nNewSize, int nGrowBy)
+    public static unsafe void caa(McMpAddrArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
     }
@@ -196,8 +196,8 @@ internal partial class Module
 
     public static unsafe void ConstructAddressPair(byte* p)
     {
-        ConstructString((ATL.i*)p);
-        ConstructString((ATL.i*)(p + 4));
+        ConstructString((ATL.CStringT*)p);
+        ConstructString((ATL.CStringT*)(p + 4));
     }
 
     public static unsafe void DestroyAddressPair(byte* p)
@@ -207,12 +207,12 @@ internal partial class Module
 
     public static unsafe void ConstructStringElement(byte* p)
     {
-        ConstructString((ATL.i*)p);
+        ConstructString((ATL.CStringT*)p);
     }
 
     public static unsafe void DestroyStringElement(byte* p)
     {
-        DestroyString((ATL.i*)p);
+        DestroyString((ATL.CStringT*)p);
     }
 
     public static unsafe void ConstructMessageElement(byte* p)
@@ -236,8 +236,8 @@ internal partial class Module
 
     public static unsafe void bmi(MAILADDR* p)
     {
-        DestroyString((ATL.i*)((byte*)p + 4));
-        DestroyString((ATL.i*)p);
+        DestroyString((ATL.CStringT*)((byte*)p + 4));
+        DestroyString((ATL.CStringT*)p);
     }
 
     public static unsafe void bzc(McMPADDR* p)
@@ -257,7 +257,7 @@ internal partial class Module
     }
 
     // Temporary buffer: its pointer at +0, 128 bytes of inline storage at +4.
-    public static unsafe sbyte* but(ATL.fu* p, uint nElements)
+    public static unsafe sbyte* but(ATL.CTempBuffer* p, uint nElements)
     {
         if (nElements > 128u)
             AllocateHeap(p, nElements);

@@ -7,39 +7,39 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool ClearMail(MAIL* p)
     {
-        RemoveAll((m*)p);
-        RemoveAll((m*)((byte*)p + 20));
+        RemoveAll((MailAddrArray*)p);
+        RemoveAll((MailAddrArray*)((byte*)p + 20));
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetMailSender(MAIL* p, ATL.i* Sndr)
+    public static unsafe bool GetMailSender(MAIL* p, ATL.CStringT* Sndr)
     {
-        if (GetArraySize((m*)p) == 0)
+        if (GetArraySize((MailAddrArray*)p) == 0)
             return false;
-        AssignString(Sndr, (ATL.i*)((byte*)bms((m*)p, 0) + 4));
+        AssignString(Sndr, (ATL.CStringT*)((byte*)bms((MailAddrArray*)p, 0) + 4));
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextMailReceiver(MAIL* p, int* mode, ATL.i* Rcvr)
+    public static unsafe bool GetNextMailReceiver(MAIL* p, int* mode, ATL.CStringT* Rcvr)
     {
         int index = *mode;
-        int count = GetArraySize((m*)((byte*)p + 20));
+        int count = GetArraySize((MailAddrArray*)((byte*)p + 20));
         if (index >= count)
             return false;
-        AssignString(Rcvr, (ATL.i*)((byte*)bms((m*)((byte*)p + 20), index) + 4));
+        AssignString(Rcvr, (ATL.CStringT*)((byte*)bms((MailAddrArray*)((byte*)p + 20), index) + 4));
         *mode = index + 1;
         return true;
     }
 
-    public static unsafe ATL.i* AssignString(ATL.i* p, ATL.i* strSrc)
+    public static unsafe ATL.CStringT* AssignString(ATL.CStringT* p, ATL.CStringT* strSrc)
     {
-        AssignSimpleString((ATL.l*)p, (ATL.l*)strSrc);
+        AssignSimpleString((ATL.CSimpleStringT*)p, (ATL.CSimpleStringT*)strSrc);
         return p;
     }
 
-    public static unsafe ATL.l* AssignSimpleString(ATL.l* p, ATL.l* strSrc)
+    public static unsafe ATL.CSimpleStringT* AssignSimpleString(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
     {
         ATL.CStringData* srcData = GetData(strSrc);
         ATL.CStringData* oldData = GetData(p);
@@ -59,12 +59,12 @@ internal partial class Module
         return p;
     }
 
-    public static unsafe int GetArraySize(m* p)
+    public static unsafe int GetArraySize(MailAddrArray* p)
     {
         return *(int*)((byte*)p + 8);
     }
 
-    public static unsafe void RemoveAll(m* p)
+    public static unsafe void RemoveAll(MailAddrArray* p)
     {
         bna(p, 0, -1);
     }
@@ -79,8 +79,8 @@ internal partial class Module
 
     public static unsafe MAILADDR* AssignRecord(MAILADDR* p, MAILADDR* source)
     {
-        AssignString((ATL.i*)p, (ATL.i*)source);
-        AssignString((ATL.i*)((byte*)p + 4), (ATL.i*)((byte*)source + 4));
+        AssignString((ATL.CStringT*)p, (ATL.CStringT*)source);
+        AssignString((ATL.CStringT*)((byte*)p + 4), (ATL.CStringT*)((byte*)source + 4));
         return p;
     }
 
@@ -89,7 +89,7 @@ internal partial class Module
         return _P;
     }
 
-    public static unsafe void AttachData(ATL.l* p, ATL.CStringData* pData)
+    public static unsafe void AttachData(ATL.CSimpleStringT* p, ATL.CStringData* pData)
     {
         *(void**)p = GetDataBuffer(pData);
     }
@@ -109,17 +109,17 @@ internal partial class Module
         memcpy(pchDest, pchSrc, (uint)nChars);
     }
 
-    public static unsafe sbyte* GetString(ATL.l* p)
+    public static unsafe sbyte* GetString(ATL.CSimpleStringT* p)
     {
         return *(sbyte**)p;
     }
 
-    public static unsafe int GetLength(ATL.l* p)
+    public static unsafe int GetLength(ATL.CSimpleStringT* p)
     {
         return *(int*)((byte*)GetData(p) + 4);
     }
 
-    public static unsafe void SetString(ATL.l* p, sbyte* pszSrc, int nLength)
+    public static unsafe void SetString(ATL.CSimpleStringT* p, sbyte* pszSrc, int nLength)
     {
         if (nLength == 0)
         {
@@ -151,7 +151,7 @@ internal partial class Module
         return *(int*)((byte*)p + 12) < 0;
     }
 
-    public static unsafe ATL.CStringData* GetData(ATL.l* p)
+    public static unsafe ATL.CStringData* GetData(ATL.CSimpleStringT* p)
     {
         return (ATL.CStringData*)(*(byte**)p - 16);
     }
@@ -161,12 +161,12 @@ internal partial class Module
         return vsprintf(pszBuffer, pszFormat, args);
     }
 
-    public static unsafe sbyte* GetBuffer(ATL.l* p, int nMinBufferLength)
+    public static unsafe sbyte* GetBuffer(ATL.CSimpleStringT* p, int nMinBufferLength)
     {
         return PrepareWrite(p, nMinBufferLength);
     }
 
-    public static unsafe sbyte* PrepareWrite(ATL.l* p, int nLength)
+    public static unsafe sbyte* PrepareWrite(ATL.CSimpleStringT* p, int nLength)
     {
         ATL.CStringData* data = GetData(p);
         int shared = 1 - *(int*)((byte*)data + 12);
@@ -176,7 +176,7 @@ internal partial class Module
         return *(sbyte**)p;
     }
 
-    public static unsafe void PrepareWrite2(ATL.l* p, int nLength)
+    public static unsafe void PrepareWrite2(ATL.CSimpleStringT* p, int nLength)
     {
         ATL.CStringData* data = GetData(p);
         if (*(int*)((byte*)data + 4) > nLength)
@@ -235,29 +235,29 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe ATL.i* ConstructString(ATL.i* p, ATL.i* strSrc)
+    public static unsafe ATL.CStringT* ConstructString(ATL.CStringT* p, ATL.CStringT* strSrc)
     {
-        ConstructSimpleString((ATL.l*)p, (ATL.l*)strSrc);
+        ConstructSimpleString((ATL.CSimpleStringT*)p, (ATL.CSimpleStringT*)strSrc);
         return p;
     }
 
     [SpecialName]
-    public static unsafe ATL.l* ConstructSimpleString(ATL.l* p, ATL.l* strSrc)
+    public static unsafe ATL.CSimpleStringT* ConstructSimpleString(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
     {
         ATL.CStringData* data = bni(GetData(strSrc));
         AttachData(p, data);
         return p;
     }
 
-    public static unsafe void DestroySimpleString(ATL.l* p)
+    public static unsafe void DestroySimpleString(ATL.CSimpleStringT* p)
     {
         bnh(GetData(p));
     }
 
     [SpecialName]
-    public static unsafe ATL.i* ConstructString(ATL.i* p)
+    public static unsafe ATL.CStringT* ConstructString(ATL.CStringT* p)
     {
-        boj((ATL.l*)p, GetStringManager());
+        boj((ATL.CSimpleStringT*)p, GetStringManager());
         return p;
     }
 
@@ -266,14 +266,14 @@ internal partial class Module
         return AfxGetStringManager();
     }
 
-    public static unsafe sbyte* GetStringPointer(ATL.l* p)
+    public static unsafe sbyte* GetStringPointer(ATL.CSimpleStringT* p)
     {
         return *(sbyte**)p;
     }
 
-    public static unsafe void DestroyString(ATL.i* p)
+    public static unsafe void DestroyString(ATL.CStringT* p)
     {
-        DestroySimpleString((ATL.l*)p);
+        DestroySimpleString((ATL.CSimpleStringT*)p);
     }
 
     public static unsafe void DestroyMailClosetApp(CMailClosetApp* p)
@@ -301,12 +301,12 @@ internal partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool IsEmpty(ATL.l* p)
+    public static unsafe bool IsEmpty(ATL.CSimpleStringT* p)
     {
         return GetLength(p) == 0;
     }
 
-    public static unsafe int LoadString(ATL.i* p, uint nID)
+    public static unsafe int LoadString(ATL.CStringT* p, uint nID)
     {
         HINSTANCE__* instance = FindStringResourceHandle(nID);
         if (instance == null)
@@ -319,15 +319,15 @@ internal partial class Module
         return AfxFindStringResourceHandle(nID);
     }
 
-    public static unsafe int LoadString(ATL.i* p, HINSTANCE__* hInstance, uint nID)
+    public static unsafe int LoadString(ATL.CStringT* p, HINSTANCE__* hInstance, uint nID)
     {
         ATL.ATLSTRINGRESOURCEIMAGE* image = bpi(hInstance, nID);
         if (image == null)
             return 0;
         int length = GetBaseTypeLength((char*)((byte*)image + 2), *(ushort*)image);
-        sbyte* buffer = GetBuffer((ATL.l*)p, length);
+        sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
         ConvertToBaseType(buffer, length, (char*)((byte*)image + 2), *(ushort*)image);
-        bnu((ATL.l*)p, length);
+        bnu((ATL.CSimpleStringT*)p, length);
         return 1;
     }
 
@@ -393,9 +393,9 @@ internal partial class Module
 
     [SpecialName]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool StringNotEqual(ATL.i* str1, ATL.i* str2)
+    public static unsafe bool StringNotEqual(ATL.CStringT* str1, ATL.CStringT* str2)
     {
-        return bqj(str1, GetStringPointer((ATL.l*)str2)) != 0;
+        return bqj(str1, GetStringPointer((ATL.CSimpleStringT*)str2)) != 0;
     }
 
     public static unsafe int StringCompare(sbyte* pszA, sbyte* pszB)
@@ -403,17 +403,17 @@ internal partial class Module
         return _mbscmp((byte*)pszA, (byte*)pszB);
     }
 
-    public static unsafe int GetArraySize(ae* p)
+    public static unsafe int GetArraySize(StringArray* p)
     {
         return *(int*)((byte*)p + 8);
     }
 
-    public static unsafe void RemoveAll(ae* p)
+    public static unsafe void RemoveAll(StringArray* p)
     {
         bqq(p, 0, -1);
     }
 
-    public static unsafe void* DestroyAndFree(ATL.i* p, uint flags)
+    public static unsafe void* DestroyAndFree(ATL.CStringT* p, uint flags)
     {
         DestroyString(p);
         if ((flags & 1u) != 0u)
@@ -421,19 +421,19 @@ internal partial class Module
         return p;
     }
 
-    public static unsafe ATL.i* AssignString(ATL.i* p, sbyte* pszSrc)
+    public static unsafe ATL.CStringT* AssignString(ATL.CStringT* p, sbyte* pszSrc)
     {
-        AssignSimpleString((ATL.l*)p, pszSrc);
+        AssignSimpleString((ATL.CSimpleStringT*)p, pszSrc);
         return p;
     }
 
-    public static unsafe ATL.l* AssignSimpleString(ATL.l* p, sbyte* pszSrc)
+    public static unsafe ATL.CSimpleStringT* AssignSimpleString(ATL.CSimpleStringT* p, sbyte* pszSrc)
     {
         SetString(p, pszSrc);
         return p;
     }
 
-    public static unsafe void SetString(ATL.l* p, sbyte* pszSrc)
+    public static unsafe void SetString(ATL.CSimpleStringT* p, sbyte* pszSrc)
     {
         SetString(p, pszSrc, SafeStringLength(pszSrc));
     }
@@ -450,10 +450,10 @@ internal partial class Module
         WndDoDataExchange((CWnd*)p, pDX);
         DDX_Check(pDX, 1063, (int*)((byte*)p + 112));
         DDX_DateTimeCtrl(pDX, 1064, (ATL.COleDateTime*)((byte*)p + 116));
-        DDX_Text(pDX, 1065, (ATL.i*)((byte*)p + 128));
-        DDX_Text(pDX, 1067, (ATL.i*)((byte*)p + 132));
-        DDX_Text(pDX, 1068, (ATL.i*)((byte*)p + 136));
-        DDX_Text(pDX, 1069, (ATL.i*)((byte*)p + 140));
+        DDX_Text(pDX, 1065, (ATL.CStringT*)((byte*)p + 128));
+        DDX_Text(pDX, 1067, (ATL.CStringT*)((byte*)p + 132));
+        DDX_Text(pDX, 1068, (ATL.CStringT*)((byte*)p + 136));
+        DDX_Text(pDX, 1069, (ATL.CStringT*)((byte*)p + 140));
         DDX_Radio(pDX, 1056, (int*)((byte*)p + 144));
         DDX_Radio(pDX, 1058, (int*)((byte*)p + 148));
         DDX_Control(pDX, 1069, (CWnd*)((byte*)p + 152));
@@ -492,24 +492,24 @@ internal partial class Module
     {
     }
 
-    public static unsafe ATL.i* AppendString(ATL.i* p, sbyte* pszSrc)
+    public static unsafe ATL.CStringT* AppendString(ATL.CStringT* p, sbyte* pszSrc)
     {
-        AppendSimpleString((ATL.l*)p, pszSrc);
+        AppendSimpleString((ATL.CSimpleStringT*)p, pszSrc);
         return p;
     }
 
-    public static unsafe ATL.l* AppendSimpleString(ATL.l* p, sbyte* pszSrc)
+    public static unsafe ATL.CSimpleStringT* AppendSimpleString(ATL.CSimpleStringT* p, sbyte* pszSrc)
     {
         Append(p, pszSrc);
         return p;
     }
 
-    public static unsafe void Append(ATL.l* p, sbyte* pszSrc)
+    public static unsafe void Append(ATL.CSimpleStringT* p, sbyte* pszSrc)
     {
         Append(p, pszSrc, SafeStringLength(pszSrc));
     }
 
-    public static unsafe void Append(ATL.l* p, sbyte* pszSrc, int nLength)
+    public static unsafe void Append(ATL.CSimpleStringT* p, sbyte* pszSrc, int nLength)
     {
         uint offset = (uint)((byte*)pszSrc - (byte*)GetString(p));
         uint oldLength = (uint)GetLength(p);
@@ -524,17 +524,17 @@ internal partial class Module
     public static unsafe void McManageInfoDoDataExchange(McManageInfo* p, CDataExchange* pDX)
     {
         WndDoDataExchange((CWnd*)p, pDX);
-        DDX_Text(pDX, 1073, (ATL.i*)((byte*)p + 192));
-        DDX_Text(pDX, 1074, (ATL.i*)((byte*)p + 196));
-        DDX_Text(pDX, 1077, (ATL.i*)((byte*)p + 200));
-        DDX_Text(pDX, 1076, (ATL.i*)((byte*)p + 204));
-        DDX_Text(pDX, 1075, (ATL.i*)((byte*)p + 208));
+        DDX_Text(pDX, 1073, (ATL.CStringT*)((byte*)p + 192));
+        DDX_Text(pDX, 1074, (ATL.CStringT*)((byte*)p + 196));
+        DDX_Text(pDX, 1077, (ATL.CStringT*)((byte*)p + 200));
+        DDX_Text(pDX, 1076, (ATL.CStringT*)((byte*)p + 204));
+        DDX_Text(pDX, 1075, (ATL.CStringT*)((byte*)p + 208));
     }
 
     public static unsafe void McResendDoDataExchange(McResend* p, CDataExchange* pDX)
     {
         WndDoDataExchange((CWnd*)p, pDX);
-        DDX_Text(pDX, 1095, (ATL.i*)((byte*)p + 112));
+        DDX_Text(pDX, 1095, (ATL.CStringT*)((byte*)p + 112));
         DDX_Radio(pDX, 1093, (int*)((byte*)p + 120));
     }
 
@@ -634,13 +634,13 @@ internal partial class Module
     {
         WndDoDataExchange((CWnd*)p, pDX);
         DDX_Control(pDX, 1007, (CWnd*)((byte*)p + 116));
-        DDX_Text(pDX, 1007, (ATL.i*)((byte*)p + 196));
+        DDX_Text(pDX, 1007, (ATL.CStringT*)((byte*)p + 196));
         DDX_Control(pDX, 1008, (CWnd*)((byte*)p + 200));
-        DDX_Text(pDX, 1008, (ATL.i*)((byte*)p + 280));
+        DDX_Text(pDX, 1008, (ATL.CStringT*)((byte*)p + 280));
         DDX_Control(pDX, 1009, (CWnd*)((byte*)p + 284));
-        DDX_Text(pDX, 1009, (ATL.i*)((byte*)p + 364));
+        DDX_Text(pDX, 1009, (ATL.CStringT*)((byte*)p + 364));
         DDX_Control(pDX, 1010, (CWnd*)((byte*)p + 368));
-        DDX_Text(pDX, 1010, (ATL.i*)((byte*)p + 448));
+        DDX_Text(pDX, 1010, (ATL.CStringT*)((byte*)p + 448));
         DDX_Check(pDX, 1013, (int*)((byte*)p + 536));
         DDX_Check(pDX, 1014, (int*)((byte*)p + 540));
         DDX_Control(pDX, 1015, (CWnd*)((byte*)p + 544));
@@ -648,7 +648,7 @@ internal partial class Module
         DDX_Control(pDX, 1016, (CWnd*)((byte*)p + 636));
         DDX_DateTimeCtrl(pDX, 1016, (ATL.COleDateTime*)((byte*)p + 716));
         DDX_Control(pDX, 1021, (CWnd*)((byte*)p + 728));
-        DDX_Text(pDX, 1031, (ATL.i*)((byte*)p + 532));
+        DDX_Text(pDX, 1031, (ATL.CStringT*)((byte*)p + 532));
         DDX_Control(pDX, 1031, (CWnd*)((byte*)p + 452));
     }
 
@@ -678,38 +678,38 @@ internal partial class Module
 
     [SpecialName]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool StringGreaterThan(ATL.i* str1, ATL.i* str2)
+    public static unsafe bool StringGreaterThan(ATL.CStringT* str1, ATL.CStringT* str2)
     {
-        return bqj(str1, GetStringPointer((ATL.l*)str2)) > 0;
+        return bqj(str1, GetStringPointer((ATL.CSimpleStringT*)str2)) > 0;
     }
 
     [SpecialName]
-    public static unsafe ATL.du* ConstructConverter(ATL.du* p, sbyte* psz)
+    public static unsafe ATL.CA2CAEX* ConstructConverter(ATL.CA2CAEX* p, sbyte* psz)
     {
         *(sbyte**)p = psz;
         return p;
     }
 
-    public static unsafe void DestroyConverter(ATL.du* p)
+    public static unsafe void DestroyConverter(ATL.CA2CAEX* p)
     {
     }
 
-    public static unsafe sbyte* GetConverted(ATL.du* p)
+    public static unsafe sbyte* GetConverted(ATL.CA2CAEX* p)
     {
         return *(sbyte**)p;
     }
 
-    public static unsafe int GetArraySize(bf* p)
+    public static unsafe int GetArraySize(MessageDataArray* p)
     {
         return *(int*)((byte*)p + 8);
     }
 
-    public static unsafe int GetArrayCount(bf* p)
+    public static unsafe int GetArrayCount(MessageDataArray* p)
     {
         return *(int*)((byte*)p + 8);
     }
 
-    public static unsafe void RemoveAll(bf* p)
+    public static unsafe void RemoveAll(MessageDataArray* p)
     {
         buf(p, 0, -1);
     }
@@ -737,37 +737,37 @@ internal partial class Module
         RaiseException(dwExceptionCode, dwExceptionFlags, 0u, null);
     }
 
-    public static unsafe sbyte* GetBufferSetLength(ATL.l* p, int nLength)
+    public static unsafe sbyte* GetBufferSetLength(ATL.CSimpleStringT* p, int nLength)
     {
         sbyte* buffer = GetBuffer(p, nLength);
         bnq(p, nLength);
         return buffer;
     }
 
-    public static unsafe void ReleaseBuffer(ATL.l* p, int nNewLength)
+    public static unsafe void ReleaseBuffer(ATL.CSimpleStringT* p, int nNewLength)
     {
         if (nNewLength == -1)
             nNewLength = SafeStringLength(*(sbyte**)p);
         bnq(p, nNewLength);
     }
 
-    public static unsafe void DestroyTempBuffer(ATL.fu* p)
+    public static unsafe void DestroyTempBuffer(ATL.CTempBuffer* p)
     {
         if (*(byte**)p != (byte*)p + 4)
             FreeHeap(p);
     }
 
-    public static unsafe void FreeHeap(ATL.fu* p)
+    public static unsafe void FreeHeap(ATL.CTempBuffer* p)
     {
         FreeMemory(*(void**)p);
     }
 
-    public static unsafe sbyte* AllocateTempBuffer(ATL.fu* p, uint nElements)
+    public static unsafe sbyte* AllocateTempBuffer(ATL.CTempBuffer* p, uint nElements)
     {
         return but(p, nElements);
     }
 
-    public static unsafe void AllocateHeap(ATL.fu* p, uint nBytes)
+    public static unsafe void AllocateHeap(ATL.CTempBuffer* p, uint nBytes)
     {
         sbyte* buffer = (sbyte*)AllocateMemory(nBytes);
         if (buffer == null)
@@ -775,7 +775,7 @@ internal partial class Module
         *(sbyte**)p = buffer;
     }
 
-    public static unsafe sbyte* GetTempBuffer(ATL.fu* p)
+    public static unsafe sbyte* GetTempBuffer(ATL.CTempBuffer* p)
     {
         return *(sbyte**)p;
     }
@@ -800,13 +800,13 @@ internal partial class Module
         return p;
     }
 
-    public static unsafe void* GetNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.bu.CAtlSafeAllocBufferNode* p)
+    public static unsafe void* GetNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode* p)
     {
         return (byte*)p + 8;
     }
 
     [SpecialName]
-    public static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.bu* ConstructSafeAllocManager(ATL._ATL_SAFE_ALLOCA_IMPL.bu* p)
+    public static unsafe ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* ConstructSafeAllocManager(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* p)
     {
         *(void**)p = null;
         return p;
@@ -821,8 +821,8 @@ internal partial class Module
     public static unsafe void McServiceDoDataExchange(McService* p, CDataExchange* pDX)
     {
         WndDoDataExchange((CWnd*)p, pDX);
-        DDX_Text(pDX, 1090, (ATL.i*)((byte*)p + 196));
-        DDX_Text(pDX, 1091, (ATL.i*)((byte*)p + 280));
+        DDX_Text(pDX, 1090, (ATL.CStringT*)((byte*)p + 196));
+        DDX_Text(pDX, 1091, (ATL.CStringT*)((byte*)p + 280));
         DDX_Control(pDX, 1090, (CWnd*)((byte*)p + 116));
         DDX_Control(pDX, 1091, (CWnd*)((byte*)p + 200));
         DDX_Control(pDX, 1087, (CWnd*)((byte*)p + 284));
@@ -834,29 +834,29 @@ internal partial class Module
     public static unsafe void McSettingDoDataExchange(McSetting* p, CDataExchange* pDX)
     {
         WndDoDataExchange((CWnd*)p, pDX);
-        DDX_Text(pDX, 1007, (ATL.i*)((byte*)p + 112));
-        DDX_Text(pDX, 1008, (ATL.i*)((byte*)p + 116));
-        DDX_Text(pDX, 1009, (ATL.i*)((byte*)p + 120));
-        DDX_Text(pDX, 1010, (ATL.i*)((byte*)p + 124));
+        DDX_Text(pDX, 1007, (ATL.CStringT*)((byte*)p + 112));
+        DDX_Text(pDX, 1008, (ATL.CStringT*)((byte*)p + 116));
+        DDX_Text(pDX, 1009, (ATL.CStringT*)((byte*)p + 120));
+        DDX_Text(pDX, 1010, (ATL.CStringT*)((byte*)p + 124));
         DDX_IPAddress(pDX, 1028, (uint*)((byte*)p + 128));
-        DDX_Text(pDX, 1031, (ATL.i*)((byte*)p + 132));
+        DDX_Text(pDX, 1031, (ATL.CStringT*)((byte*)p + 132));
         DDX_Control(pDX, 1035, (CWnd*)((byte*)p + 156));
         DDX_Control(pDX, 1008, (CWnd*)((byte*)p + 236));
-        DDX_Text(pDX, 1092, (ATL.i*)((byte*)p + 316));
+        DDX_Text(pDX, 1092, (ATL.CStringT*)((byte*)p + 316));
     }
 
-    public static unsafe ATL.i* AssignString(ATL.i* p, char* pszSrc)
+    public static unsafe ATL.CStringT* AssignString(ATL.CStringT* p, char* pszSrc)
     {
         int length = pszSrc != null ? GetBaseTypeLength(pszSrc) : 0;
         if (length > 0)
         {
-            sbyte* buffer = GetBuffer((ATL.l*)p, length);
+            sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
             ConvertToBaseType(buffer, length, pszSrc, -1);
-            bnu((ATL.l*)p, length);
+            bnu((ATL.CSimpleStringT*)p, length);
         }
         else
         {
-            bnp((ATL.l*)p);
+            bnp((ATL.CSimpleStringT*)p);
         }
         return p;
     }
@@ -870,7 +870,7 @@ internal partial class Module
     {
         WndDoDataExchange((CWnd*)p, pDX);
         DDX_Control(pDX, 1048, (CWnd*)((byte*)p + 112));
-        DDX_CBString(pDX, 1048, (ATL.i*)((byte*)p + 216));
+        DDX_CBString(pDX, 1048, (ATL.CStringT*)((byte*)p + 216));
         DDX_DateTimeCtrl(pDX, 1053, (ATL.COleDateTime*)((byte*)p + 192));
         DDX_DateTimeCtrl(pDX, 1054, (ATL.COleDateTime*)((byte*)p + 204));
         DDX_Control(pDX, 1053, (CWnd*)((byte*)p + 244));
@@ -881,13 +881,13 @@ internal partial class Module
     [SpecialName]
     public static unsafe StaticData* ConstructStaticData(StaticData* p)
     {
-        ConstructString((ATL.i*)p);
+        ConstructString((ATL.CStringT*)p);
         return p;
     }
 
     public static unsafe void DestroyStaticData(StaticData* p)
     {
-        DestroyString((ATL.i*)p);
+        DestroyString((ATL.CStringT*)p);
     }
 
     public static unsafe void McStatusticEmptyHandler(McStatustic* p)
@@ -899,12 +899,12 @@ internal partial class Module
         *pResult = 0;
     }
 
-    public static unsafe int GetArraySize(be* p)
+    public static unsafe int GetArraySize(StaticDataArray* p)
     {
         return *(int*)((byte*)p + 8);
     }
 
-    public static unsafe void RemoveAll(be* p)
+    public static unsafe void RemoveAll(StaticDataArray* p)
     {
         bxl(p, 0, -1);
     }
@@ -919,7 +919,7 @@ internal partial class Module
 
     public static unsafe StaticData* AssignRecord(StaticData* p, StaticData* source)
     {
-        AssignString((ATL.i*)p, (ATL.i*)source);
+        AssignString((ATL.CStringT*)p, (ATL.CStringT*)source);
         *(int*)((byte*)p + 4) = *(int*)((byte*)source + 4);
         *(long*)((byte*)p + 8) = *(long*)((byte*)source + 8);
         return p;
@@ -940,18 +940,18 @@ internal partial class Module
         return *(char**)p == null;
     }
 
-    public static unsafe ATL.i* AssignString(ATL.i* p, ushort* pszSrc)
+    public static unsafe ATL.CStringT* AssignString(ATL.CStringT* p, ushort* pszSrc)
     {
         int length = pszSrc != null ? GetBaseTypeLength(pszSrc) : 0;
         if (length > 0)
         {
-            sbyte* buffer = GetBuffer((ATL.l*)p, length);
+            sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
             ConvertToBaseType(buffer, length, pszSrc, -1);
-            bnu((ATL.l*)p, length);
+            bnu((ATL.CSimpleStringT*)p, length);
         }
         else
         {
-            bnp((ATL.l*)p);
+            bnp((ATL.CSimpleStringT*)p);
         }
         return p;
     }
@@ -1036,52 +1036,52 @@ internal partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextReceiver(McMailParse* p, int* mode, ATL.i* Rcvr)
+    public static unsafe bool GetNextReceiver(McMailParse* p, int* mode, ATL.CStringT* Rcvr)
     {
         int index = *mode;
-        int count = GetArraySize((bq*)((byte*)p + 80));
+        int count = GetArraySize((McMpAddrArray*)((byte*)p + 80));
         if (index >= count)
             return false;
-        AssignString(Rcvr, (ATL.i*)((byte*)bzs((bq*)((byte*)p + 80), index) + 4));
+        AssignString(Rcvr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 80), index) + 4));
         *mode = index + 1;
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextToAddress(McMailParse* p, int* index, ATL.i* Label, ATL.i* Addr)
+    public static unsafe bool GetNextToAddress(McMailParse* p, int* index, ATL.CStringT* Label, ATL.CStringT* Addr)
     {
         int current = *index;
-        int count = GetArraySize((bq*)((byte*)p + 80));
+        int count = GetArraySize((McMpAddrArray*)((byte*)p + 80));
         if (current >= count)
             return false;
-        AssignString(Label, (ATL.i*)bzs((bq*)((byte*)p + 80), current));
-        AssignString(Addr, (ATL.i*)((byte*)bzs((bq*)((byte*)p + 80), current) + 4));
+        AssignString(Label, (ATL.CStringT*)bzs((McMpAddrArray*)((byte*)p + 80), current));
+        AssignString(Addr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 80), current) + 4));
         *index = current + 1;
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextFromAddress(McMailParse* p, int* index, ATL.i* Label, ATL.i* Addr)
+    public static unsafe bool GetNextFromAddress(McMailParse* p, int* index, ATL.CStringT* Label, ATL.CStringT* Addr)
     {
         int current = *index;
-        int count = GetArraySize((bq*)((byte*)p + 60));
+        int count = GetArraySize((McMpAddrArray*)((byte*)p + 60));
         if (current >= count)
             return false;
-        AssignString(Label, (ATL.i*)bzs((bq*)((byte*)p + 60), current));
-        AssignString(Addr, (ATL.i*)((byte*)bzs((bq*)((byte*)p + 60), current) + 4));
+        AssignString(Label, (ATL.CStringT*)bzs((McMpAddrArray*)((byte*)p + 60), current));
+        AssignString(Addr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 60), current) + 4));
         *index = current + 1;
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextCcAddress(McMailParse* p, int* index, ATL.i* Label, ATL.i* Addr)
+    public static unsafe bool GetNextCcAddress(McMailParse* p, int* index, ATL.CStringT* Label, ATL.CStringT* Addr)
     {
         int current = *index;
-        int count = GetArraySize((bq*)((byte*)p + 100));
+        int count = GetArraySize((McMpAddrArray*)((byte*)p + 100));
         if (current >= count)
             return false;
-        AssignString(Label, (ATL.i*)bzs((bq*)((byte*)p + 100), current));
-        AssignString(Addr, (ATL.i*)((byte*)bzs((bq*)((byte*)p + 100), current) + 4));
+        AssignString(Label, (ATL.CStringT*)bzs((McMpAddrArray*)((byte*)p + 100), current));
+        AssignString(Addr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 100), current) + 4));
         *index = current + 1;
         return true;
     }
@@ -1095,29 +1095,29 @@ internal partial class Module
         return index < 0;
     }
 
-    public static unsafe ATL.i* AppendString(ATL.i* p, ATL.l* str)
+    public static unsafe ATL.CStringT* AppendString(ATL.CStringT* p, ATL.CSimpleStringT* str)
     {
-        AppendSimpleString((ATL.l*)p, str);
+        AppendSimpleString((ATL.CSimpleStringT*)p, str);
         return p;
     }
 
-    public static unsafe ATL.l* AppendSimpleString(ATL.l* p, ATL.l* strSrc)
+    public static unsafe ATL.CSimpleStringT* AppendSimpleString(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
     {
         Append(p, strSrc);
         return p;
     }
 
-    public static unsafe void Append(ATL.l* p, ATL.l* strSrc)
+    public static unsafe void Append(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
     {
         Append(p, GetString(strSrc), GetLength(strSrc));
     }
 
-    public static unsafe int GetArraySize(bq* p)
+    public static unsafe int GetArraySize(McMpAddrArray* p)
     {
         return *(int*)((byte*)p + 8);
     }
 
-    public static unsafe void RemoveAll(bq* p)
+    public static unsafe void RemoveAll(McMpAddrArray* p)
     {
         caa(p, 0, -1);
     }
@@ -1132,8 +1132,8 @@ internal partial class Module
 
     public static unsafe McMPADDR* AssignRecord(McMPADDR* p, McMPADDR* source)
     {
-        AssignString((ATL.i*)p, (ATL.i*)source);
-        AssignString((ATL.i*)((byte*)p + 4), (ATL.i*)((byte*)source + 4));
+        AssignString((ATL.CStringT*)p, (ATL.CStringT*)source);
+        AssignString((ATL.CStringT*)((byte*)p + 4), (ATL.CStringT*)((byte*)source + 4));
         return p;
     }
 }

@@ -1,4 +1,4 @@
-// The program's own types and the decompiler's names for its template instances.
+// The program's own types and the instances of the library templates it uses.
 // Most are only pointed to; their layouts are the offsets that Module reads.
 internal struct MAIL { }
 internal struct MAILADDR { }
@@ -20,23 +20,23 @@ internal struct McService { }
 internal struct McSetting { }
 internal struct McStatustic { }
 internal struct CSMTPWSAStartup { }
-internal struct m { }
-internal struct ae { }
-internal struct bf { }
-internal struct be { }
-internal struct bq { }
+internal struct MailAddrArray { }
+internal struct StringArray { }
+internal struct MessageDataArray { }
+internal struct StaticDataArray { }
+internal struct McMpAddrArray { }
 
 namespace ATL
 {
-    internal struct i { }
-    internal struct l { }
-    internal struct du { }
-    internal struct fu { }
+    internal struct CStringT { }
+    internal struct CSimpleStringT { }
+    internal struct CA2CAEX { }
+    internal struct CTempBuffer { }
     internal struct CSMTPConnection { }
 
     namespace _ATL_SAFE_ALLOCA_IMPL
     {
-        internal struct bu
+        internal struct CAtlSafeAllocBufferManager
         {
             internal struct CAtlSafeAllocBufferNode { }
         }

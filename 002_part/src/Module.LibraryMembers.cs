@@ -41,7 +41,7 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static void yb(ATL.z* p)
+	public static void yb(ATL.CSimpleStringT* p)
 	{
 		ATL.CStringData* data = GetData(p);
 		if (*(int*)((nint)data + 4) == 0)
@@ -58,13 +58,13 @@ internal unsafe partial class Module
 		Attach(p, manager->GetNilString());
 	}
 
-	public static void yg(ATL.z* p, int nLength)
+	public static void yg(ATL.CSimpleStringT* p, int nLength)
 	{
 		*(int*)((nint)GetData(p) + 4) = nLength;
 		*(sbyte*)(*(int*)p + nLength) = 0;
 	}
 
-	public static void ym(ATL.z* p, int nLength)
+	public static void ym(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* oldData = GetData(p);
 		int oldLength = *(int*)((nint)oldData + 4);
@@ -80,7 +80,7 @@ internal unsafe partial class Module
 		Attach(p, newData);
 	}
 
-	public static void yn(ATL.z* p, int nLength)
+	public static void yn(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* oldData = GetData(p);
 		ATL.CStringData* newData = ((ATL.IAtlStringMgr*)*(int*)oldData)->Reallocate(oldData, nLength, 1);
@@ -92,7 +92,7 @@ internal unsafe partial class Module
 	}
 
 	[SpecialName]
-	public static ATL.z* yv(ATL.z* p, ATL.IAtlStringMgr* pStringMgr)
+	public static ATL.CSimpleStringT* yv(ATL.CSimpleStringT* p, ATL.IAtlStringMgr* pStringMgr)
 	{
 		Attach(p, pStringMgr->GetNilString());
 		return p;
@@ -108,25 +108,25 @@ internal unsafe partial class Module
 	}
 
 	// std strings: text inline at +4 (or its heap pointer there), size at +20, capacity at +24.
-	public static void abx(std.am* p, uint _Newsize)
+	public static void abx(std.basic_string* p, uint _Newsize)
 	{
 		*(int*)((nint)p + 20) = (int)_Newsize;
 		MyPtr(p)[_Newsize] = 0;
 	}
 
-	public static void acc(std.bk* p, uint _Newsize)
+	public static void acc(std._DebugHeapBasicString* p, uint _Newsize)
 	{
-		abx((std.am*)p, _Newsize);
+		abx((std.basic_string*)p, _Newsize);
 	}
 
-	public static void ach(std.am* p, uint _Newsize, uint _Oldlen)
+	public static void ach(std.basic_string* p, uint _Newsize, uint _Oldlen)
 	{
 		uint capacity = _Newsize | 15u;
 		if (MaxSize(p) < capacity)
 		{
 			capacity = _Newsize;
 		}
-		sbyte* buffer = Allocate((std.bi*)p, capacity + 1u);
+		sbyte* buffer = Allocate((std.allocator*)p, capacity + 1u);
 		if (0u < _Oldlen)
 		{
 			CopyTraits(buffer, MyPtr(p), _Oldlen);
@@ -137,13 +137,13 @@ internal unsafe partial class Module
 		abx(p, _Oldlen);
 	}
 
-	public static void acj(std.bk* p, uint _Newsize, uint _Oldlen)
+	public static void acj(std._DebugHeapBasicString* p, uint _Newsize, uint _Oldlen)
 	{
-		ach((std.am*)p, _Newsize, _Oldlen);
+		ach((std.basic_string*)p, _Newsize, _Oldlen);
 	}
 
 	[SpecialName]
-	public static std.bk* aar(std.bk* p, std.bk* _Right)
+	public static std._DebugHeapBasicString* aar(std._DebugHeapBasicString* p, std._DebugHeapBasicString* _Right)
 	{
 		Tidy(p, false, 0u);
 		AssignSubstring(p, _Right, 0u, ll);
@@ -151,17 +151,17 @@ internal unsafe partial class Module
 	}
 
 	// Arrays: elements at +4, count at +8, capacity at +12, grow-by at +16.
-	public static McMPADDR* aet(ad* p, int nIndex)
+	public static McMPADDR* aet(McMpAddrArray* p, int nIndex)
 	{
 		return (McMPADDR*)(*(int*)((nint)p + 4) + nIndex * 8);
 	}
 
-	public static void afd(ab* p, int nNewSize, int nGrowBy)
+	public static void afd(StringArray* p, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(p, nNewSize, nGrowBy, 4, &StringElementCtor, &StringElementDtor);
 	}
 
-	public static void afg(ad* p, int nNewSize, int nGrowBy)
+	public static void afg(McMpAddrArray* p, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(p, nNewSize, nGrowBy, 8, &AddressElementCtor, &AddressElementDtor);
 	}
@@ -217,18 +217,18 @@ internal unsafe partial class Module
 
 	public static void StringElementCtor(sbyte* p)
 	{
-		StringCtor((ATL.f*)p);
+		StringCtor((ATL.CStringT*)p);
 	}
 
 	public static void StringElementDtor(sbyte* p)
 	{
-		StringDtor((ATL.f*)p);
+		StringDtor((ATL.CStringT*)p);
 	}
 
 	public static void AddressElementCtor(sbyte* p)
 	{
-		StringCtor((ATL.f*)p);
-		StringCtor((ATL.f*)((nint)p + 4));
+		StringCtor((ATL.CStringT*)p);
+		StringCtor((ATL.CStringT*)((nint)p + 4));
 	}
 
 	public static void AddressElementDtor(sbyte* p)
@@ -238,17 +238,17 @@ internal unsafe partial class Module
 
 	public static void adt(McMPADDR* p)
 	{
-		StringDtor((ATL.f*)((nint)p + 4));
-		StringDtor((ATL.f*)p);
+		StringDtor((ATL.CStringT*)((nint)p + 4));
+		StringDtor((ATL.CStringT*)p);
 	}
 
 	// COM: the interface pointer at +0; AddRef and Release are slots 1 and 2 of its vtable.
-	public static void abd(ATL.bq* p, int lp)
+	public static void abd(ATL.CComPtrBase* p, int lp)
 	{
-		abu((ATL.br*)p, (IUnknown*)lp);
+		abu((ATL.CComPtrBaseIUnknown*)p, (IUnknown*)lp);
 	}
 
-	public static void abu(ATL.br* p, IUnknown* lp)
+	public static void abu(ATL.CComPtrBaseIUnknown* p, IUnknown* lp)
 	{
 		*(int*)p = (int)lp;
 		if (lp != null)
@@ -257,7 +257,7 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static void abg(ATL.br* p)
+	public static void abg(ATL.CComPtrBaseIUnknown* p)
 	{
 		IUnknown* lp = (IUnknown*)*(int*)p;
 		if (lp != null)
@@ -276,7 +276,7 @@ internal unsafe partial class Module
 	}
 
 	// Temporary buffer: its pointer at +0, 128 bytes of inline storage at +4.
-	public static sbyte* abr(ATL.bb* p, uint nElements)
+	public static sbyte* abr(ATL.CTempBuffer* p, uint nElements)
 	{
 		if (nElements > 128u)
 		{

@@ -452,7 +452,7 @@ internal unsafe partial class Module
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	public static extern void SerializeStrings(CArchive* p0, ATL.f* p1, int p2);
+	public static extern void SerializeStrings(CArchive* p0, ATL.CStringT* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -523,19 +523,19 @@ internal unsafe partial class Module
 	[SuppressUnmanagedCodeSecurity]
 	public static extern uint _mainCRTStartup();
 
-	public static ATL.f* AssignString(ATL.f* p, ATL.f* strSrc)
+	public static ATL.CStringT* AssignString(ATL.CStringT* p, ATL.CStringT* strSrc)
 	{
-		SimpleAssign((ATL.z*)p, (ATL.z*)strSrc);
+		SimpleAssign((ATL.CSimpleStringT*)p, (ATL.CSimpleStringT*)strSrc);
 		return p;
 	}
 
-	public static ATL.f* AppendString(ATL.f* p, sbyte* pszSrc)
+	public static ATL.CStringT* AppendString(ATL.CStringT* p, sbyte* pszSrc)
 	{
-		SimpleAppend((ATL.z*)p, pszSrc);
+		SimpleAppend((ATL.CSimpleStringT*)p, pszSrc);
 		return p;
 	}
 
-	public static ATL.z* SimpleAssign(ATL.z* p, ATL.z* strSrc)
+	public static ATL.CSimpleStringT* SimpleAssign(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
 	{
 		ATL.CStringData* sourceData = GetData(strSrc);
 		ATL.CStringData* oldData = GetData(p);
@@ -555,18 +555,18 @@ internal unsafe partial class Module
 		return p;
 	}
 
-	public static ATL.z* SimpleAppend(ATL.z* p, sbyte* pszSrc)
+	public static ATL.CSimpleStringT* SimpleAppend(ATL.CSimpleStringT* p, sbyte* pszSrc)
 	{
 		Append(p, pszSrc);
 		return p;
 	}
 
-	public static void Append(ATL.z* p, sbyte* pszSrc)
+	public static void Append(ATL.CSimpleStringT* p, sbyte* pszSrc)
 	{
 		Append(p, pszSrc, StringLength(pszSrc));
 	}
 
-	public static void Append(ATL.z* p, sbyte* pszSrc, int nLength)
+	public static void Append(ATL.CSimpleStringT* p, sbyte* pszSrc, int nLength)
 	{
 		uint offset = (uint)(int)((nint)pszSrc - (nint)GetString(p));
 		uint oldLength = (uint)GetLength(p);
@@ -590,7 +590,7 @@ internal unsafe partial class Module
 		return psz == null ? 0 : (int)strlen(psz);
 	}
 
-	public static void Attach(ATL.z* p, ATL.CStringData* pData)
+	public static void Attach(ATL.CSimpleStringT* p, ATL.CStringData* pData)
 	{
 		*(int*)p = (int)GetDataBuffer(pData);
 	}
@@ -605,17 +605,17 @@ internal unsafe partial class Module
 		yp(-2147024882);
 	}
 
-	public static sbyte* GetString(ATL.z* p)
+	public static sbyte* GetString(ATL.CSimpleStringT* p)
 	{
 		return (sbyte*)*(int*)p;
 	}
 
-	public static int GetLength(ATL.z* p)
+	public static int GetLength(ATL.CSimpleStringT* p)
 	{
 		return *(int*)((nint)GetData(p) + 4);
 	}
 
-	public static void SetString(ATL.z* p, sbyte* pszSrc, int nLength)
+	public static void SetString(ATL.CSimpleStringT* p, sbyte* pszSrc, int nLength)
 	{
 		if (nLength == 0)
 		{
@@ -651,7 +651,7 @@ internal unsafe partial class Module
 		return *(int*)((nint)p + 12) < 0;
 	}
 
-	public static ATL.CStringData* GetData(ATL.z* p)
+	public static ATL.CStringData* GetData(ATL.CSimpleStringT* p)
 	{
 		return (ATL.CStringData*)(*(int*)p - 16);
 	}
@@ -661,12 +661,12 @@ internal unsafe partial class Module
 		return vsprintf(pszBuffer, pszFormat, args);
 	}
 
-	public static sbyte* GetBuffer(ATL.z* p, int nMinBufferLength)
+	public static sbyte* GetBuffer(ATL.CSimpleStringT* p, int nMinBufferLength)
 	{
 		return PrepareWrite(p, nMinBufferLength);
 	}
 
-	public static sbyte* PrepareWrite(ATL.z* p, int nLength)
+	public static sbyte* PrepareWrite(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* data = GetData(p);
 		int shared = 1 - *(int*)((nint)data + 12);
@@ -678,7 +678,7 @@ internal unsafe partial class Module
 		return (sbyte*)*(int*)p;
 	}
 
-	public static void PrepareWrite2(ATL.z* p, int nLength)
+	public static void PrepareWrite2(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* data = GetData(p);
 		if (*(int*)((nint)data + 4) > nLength)
@@ -737,38 +737,38 @@ internal unsafe partial class Module
 	}
 
 	[SpecialName]
-	public static ATL.f* StringCtor(ATL.f* p, ATL.f* strSrc)
+	public static ATL.CStringT* StringCtor(ATL.CStringT* p, ATL.CStringT* strSrc)
 	{
-		SimpleStringCtor((ATL.z*)p, (ATL.z*)strSrc);
+		SimpleStringCtor((ATL.CSimpleStringT*)p, (ATL.CSimpleStringT*)strSrc);
 		return p;
 	}
 
 	[SpecialName]
-	public static ATL.z* SimpleStringCtor(ATL.z* p, ATL.z* strSrc)
+	public static ATL.CSimpleStringT* SimpleStringCtor(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
 	{
 		ATL.CStringData* data = xv(GetData(strSrc));
 		Attach(p, data);
 		return p;
 	}
 
-	public static void SimpleStringDtor(ATL.z* p)
+	public static void SimpleStringDtor(ATL.CSimpleStringT* p)
 	{
 		xu(GetData(p));
 	}
 
-	public static ATL.f* AssignString(ATL.f* p, sbyte* pszSrc)
+	public static ATL.CStringT* AssignString(ATL.CStringT* p, sbyte* pszSrc)
 	{
-		SimpleAssign((ATL.z*)p, pszSrc);
+		SimpleAssign((ATL.CSimpleStringT*)p, pszSrc);
 		return p;
 	}
 
-	public static ATL.z* SimpleAssign(ATL.z* p, sbyte* pszSrc)
+	public static ATL.CSimpleStringT* SimpleAssign(ATL.CSimpleStringT* p, sbyte* pszSrc)
 	{
 		SetString(p, pszSrc);
 		return p;
 	}
 
-	public static void SetString(ATL.z* p, sbyte* pszSrc)
+	public static void SetString(ATL.CSimpleStringT* p, sbyte* pszSrc)
 	{
 		SetString(p, pszSrc, StringLength(pszSrc));
 	}
@@ -778,18 +778,18 @@ internal unsafe partial class Module
 		return AfxGetStringManager();
 	}
 
-	public static ATL.f* AssignString(ATL.f* p, char* pszSrc)
+	public static ATL.CStringT* AssignString(ATL.CStringT* p, char* pszSrc)
 	{
 		int length = pszSrc != null ? GetConvertedLength(pszSrc) : 0;
 		if (length > 0)
 		{
-			sbyte* buffer = GetBuffer((ATL.z*)p, length);
+			sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
 			ConvertToBaseType(buffer, length, pszSrc, -1);
-			yg((ATL.z*)p, length);
+			yg((ATL.CSimpleStringT*)p, length);
 		}
 		else
 		{
-			yb((ATL.z*)p);
+			yb((ATL.CSimpleStringT*)p);
 		}
 		return p;
 	}
@@ -814,15 +814,15 @@ internal unsafe partial class Module
 		WideCharToMultiByte(ThreadCodePage(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
 	}
 
-	public static void StringDtor(ATL.f* p)
+	public static void StringDtor(ATL.CStringT* p)
 	{
-		SimpleStringDtor((ATL.z*)p);
+		SimpleStringDtor((ATL.CSimpleStringT*)p);
 	}
 
 	[SpecialName]
-	public static ATL.f* StringCtor(ATL.f* p)
+	public static ATL.CStringT* StringCtor(ATL.CStringT* p)
 	{
-		yv((ATL.z*)p, GetStringManager());
+		yv((ATL.CSimpleStringT*)p, GetStringManager());
 		return p;
 	}
 
@@ -850,7 +850,7 @@ internal unsafe partial class Module
 	[SpecialName]
 	public static std._DebugHeapString* DebugHeapStringCopyCtor(std._DebugHeapString* p, std._DebugHeapString* _Right)
 	{
-		aar((std.bk*)p, (std.bk*)_Right);
+		aar((std._DebugHeapBasicString*)p, (std._DebugHeapBasicString*)_Right);
 		return p;
 	}
 
@@ -905,22 +905,22 @@ internal unsafe partial class Module
 	}
 
 	[SpecialName]
-	public static ATL.bc* ComPtrCopyCtor(ATL.bc* p, ATL.bc* lp)
+	public static ATL.CComPtr* ComPtrCopyCtor(ATL.CComPtr* p, ATL.CComPtr* lp)
 	{
-		abd((ATL.bq*)p, *(int*)lp);
+		abd((ATL.CComPtrBase*)p, *(int*)lp);
 		return p;
 	}
 
 	[SpecialName]
-	public static ATL.bd* ComPtrCopyCtor(ATL.bd* p, ATL.bd* lp)
+	public static ATL.CComQIPtrIUnknown* ComPtrCopyCtor(ATL.CComQIPtrIUnknown* p, ATL.CComQIPtrIUnknown* lp)
 	{
-		ComPtrCtor((ATL.be*)p, (IUnknown*)*(int*)lp);
+		ComPtrCtor((ATL.CComPtrIUnknown*)p, (IUnknown*)*(int*)lp);
 		return p;
 	}
 
-	public static void ComPtrDtor(ATL.be* p)
+	public static void ComPtrDtor(ATL.CComPtrIUnknown* p)
 	{
-		abg((ATL.br*)p);
+		abg((ATL.CComPtrBaseIUnknown*)p);
 	}
 
 	[SpecialName]
@@ -963,31 +963,31 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static uint StringSize(std.am* p)
+	public static uint StringSize(std.basic_string* p)
 	{
 		return (uint)*(int*)((nint)p + 20);
 	}
 
-	public static void DebugStringDtor(std.bk* p)
+	public static void DebugStringDtor(std._DebugHeapBasicString* p)
 	{
 		Tidy(p, true, 0u);
 	}
 
 	[SpecialName]
-	public static ATL._ATL_SAFE_ALLOCA_IMPL.az* SafeAllocaCtor(ATL._ATL_SAFE_ALLOCA_IMPL.az* p)
+	public static ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* SafeAllocaCtor(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* p)
 	{
 		*(int*)p = 0;
 		return p;
 	}
 
 	[SpecialName]
-	public static ATL.bb* TempBufferCtor(ATL.bb* p)
+	public static ATL.CTempBuffer* TempBufferCtor(ATL.CTempBuffer* p)
 	{
 		*(int*)p = 0;
 		return p;
 	}
 
-	public static void TempBufferDtor(ATL.bb* p)
+	public static void TempBufferDtor(ATL.CTempBuffer* p)
 	{
 		if (*(int*)p != (nint)p + 4)
 		{
@@ -995,25 +995,25 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static sbyte* GetTempBuffer(ATL.bb* p)
+	public static sbyte* GetTempBuffer(ATL.CTempBuffer* p)
 	{
 		return (sbyte*)*(int*)p;
 	}
 
-	public static sbyte* AllocateTempBuffer(ATL.bb* p, uint nElements)
+	public static sbyte* AllocateTempBuffer(ATL.CTempBuffer* p, uint nElements)
 	{
 		return abr(p, nElements);
 	}
 
 	[SpecialName]
-	public static ATL.ba* W2ACtor(ATL.ba* p, char* psz)
+	public static ATL.CW2AEX* W2ACtor(ATL.CW2AEX* p, char* psz)
 	{
 		*(int*)p = (int)((nint)p + 4);
 		W2AInit(p, psz, ThreadCodePage());
 		return p;
 	}
 
-	public static void W2ADtor(ATL.ba* p)
+	public static void W2ADtor(ATL.CW2AEX* p)
 	{
 		if (*(int*)p != (nint)p + 4)
 		{
@@ -1021,26 +1021,26 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static sbyte* GetConvertedString(ATL.ba* p)
+	public static sbyte* GetConvertedString(ATL.CW2AEX* p)
 	{
 		return (sbyte*)*(int*)p;
 	}
 
 	[SpecialName]
-	public static ATL.be* ComPtrCtor(ATL.be* p, IUnknown* lp)
+	public static ATL.CComPtrIUnknown* ComPtrCtor(ATL.CComPtrIUnknown* p, IUnknown* lp)
 	{
-		abu((ATL.br*)p, lp);
+		abu((ATL.CComPtrBaseIUnknown*)p, lp);
 		return p;
 	}
 
 	[SpecialName]
-	public static std.bj* AllocatorCopyCtor(std.bj* p, std.bj* s)
+	public static std._DebugHeapAllocator* AllocatorCopyCtor(std._DebugHeapAllocator* p, std._DebugHeapAllocator* s)
 	{
-		AllocatorCopyCtor((std.bi*)p, (std.bi*)s);
+		AllocatorCopyCtor((std.allocator*)p, (std.allocator*)s);
 		return p;
 	}
 
-	public static std.am* AssignSubstring(std.am* p, std.am* _Right, uint _Roff, uint _Count)
+	public static std.basic_string* AssignSubstring(std.basic_string* p, std.basic_string* _Right, uint _Roff, uint _Count)
 	{
 		if (StringSize(_Right) < _Roff)
 		{
@@ -1064,7 +1064,7 @@ internal unsafe partial class Module
 		return p;
 	}
 
-	public static void Tidy(std.am* p, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+	public static void Tidy(std.basic_string* p, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		if (_Built && 16u <= (uint)*(int*)((nint)p + 24))
 		{
@@ -1073,32 +1073,32 @@ internal unsafe partial class Module
 			{
 				CopyTraits((sbyte*)((nint)p + 4), heapBuffer, _Newsize);
 			}
-			Deallocate((std.bi*)p, heapBuffer, (uint)(*(int*)((nint)p + 24) + 1));
+			Deallocate((std.allocator*)p, heapBuffer, (uint)(*(int*)((nint)p + 24) + 1));
 		}
 		*(int*)((nint)p + 24) = 15;
 		abx(p, _Newsize);
 	}
 
-	public static sbyte* CStr(std.am* p)
+	public static sbyte* CStr(std.basic_string* p)
 	{
 		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
 		return (sbyte*)text;
 	}
 
 	[SpecialName]
-	public static std.bu* StringValCtor(std.bu* p, std.bi* _Al)
+	public static std._String_val* StringValCtor(std._String_val* p, std.allocator* _Al)
 	{
-		AllocatorCopyCtor((std.bi*)p, _Al);
+		AllocatorCopyCtor((std.allocator*)p, _Al);
 		return p;
 	}
 
 	[SpecialName]
-	public static std.bi* AllocatorCopyCtor(std.bi* p, std.bi* __unnamed000)
+	public static std.allocator* AllocatorCopyCtor(std.allocator* p, std.allocator* __unnamed000)
 	{
 		return p;
 	}
 
-	public static std.bk* AssignSubstring(std.bk* p, std.bk* _Right, uint _Roff, uint _Count)
+	public static std._DebugHeapBasicString* AssignSubstring(std._DebugHeapBasicString* p, std._DebugHeapBasicString* _Right, uint _Roff, uint _Count)
 	{
 		if (StringSize(_Right) < _Roff)
 		{
@@ -1122,7 +1122,7 @@ internal unsafe partial class Module
 		return p;
 	}
 
-	public static void Tidy(std.bk* p, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
+	public static void Tidy(std._DebugHeapBasicString* p, [MarshalAs(UnmanagedType.U1)] bool _Built, uint _Newsize)
 	{
 		if (_Built && 16u <= (uint)*(int*)((nint)p + 24))
 		{
@@ -1131,31 +1131,31 @@ internal unsafe partial class Module
 			{
 				CopyTraits((sbyte*)((nint)p + 4), heapBuffer, _Newsize);
 			}
-			Deallocate((std.bj*)p, heapBuffer, (uint)(*(int*)((nint)p + 24) + 1));
+			Deallocate((std._DebugHeapAllocator*)p, heapBuffer, (uint)(*(int*)((nint)p + 24) + 1));
 		}
 		*(int*)((nint)p + 24) = 15;
 		acc(p, _Newsize);
 	}
 
-	public static sbyte* CStr(std.bk* p)
+	public static sbyte* CStr(std._DebugHeapBasicString* p)
 	{
 		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
 		return (sbyte*)text;
 	}
 
 	[SpecialName]
-	public static std.bv* StringValCtor(std.bv* p, std.bj* _Al)
+	public static std._DebugHeapString_val* StringValCtor(std._DebugHeapString_val* p, std._DebugHeapAllocator* _Al)
 	{
-		AllocatorCopyCtor((std.bj*)p, _Al);
+		AllocatorCopyCtor((std._DebugHeapAllocator*)p, _Al);
 		return p;
 	}
 
-	public static void FreeHeap(ATL.bb* p)
+	public static void FreeHeap(ATL.CTempBuffer* p)
 	{
 		FreeMemory((void*)*(int*)p);
 	}
 
-	public static void W2AInit(ATL.ba* p, char* psz, uint nCodePage)
+	public static void W2AInit(ATL.CW2AEX* p, char* psz, uint nCodePage)
 	{
 		if (psz == null)
 		{
@@ -1178,12 +1178,12 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static void* GetNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.az.CAtlSafeAllocBufferNode* p)
+	public static void* GetNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode* p)
 	{
 		return (void*)((nint)p + 8);
 	}
 
-	public static std.am* Erase(std.am* p, uint _Off, uint _Count)
+	public static std.basic_string* Erase(std.basic_string* p, uint _Off, uint _Count)
 	{
 		if ((uint)*(int*)((nint)p + 20) < _Off)
 		{
@@ -1203,7 +1203,7 @@ internal unsafe partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool Grow(std.am* p, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
+	public static bool Grow(std.basic_string* p, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
 	{
 		if (MaxSize(p) < _Newsize)
 		{
@@ -1225,18 +1225,18 @@ internal unsafe partial class Module
 		return 0u < _Newsize;
 	}
 
-	public static sbyte* MyPtr(std.am* p)
+	public static sbyte* MyPtr(std.basic_string* p)
 	{
 		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
 		return (sbyte*)text;
 	}
 
-	public static void Deallocate(std.bi* p, sbyte* _Ptr, uint __unnamed001)
+	public static void Deallocate(std.allocator* p, sbyte* _Ptr, uint __unnamed001)
 	{
 		delete(_Ptr);
 	}
 
-	public static std.bk* Erase(std.bk* p, uint _Off, uint _Count)
+	public static std._DebugHeapBasicString* Erase(std._DebugHeapBasicString* p, uint _Off, uint _Count)
 	{
 		if ((uint)*(int*)((nint)p + 20) < _Off)
 		{
@@ -1255,13 +1255,13 @@ internal unsafe partial class Module
 		return p;
 	}
 
-	public static uint StringSize(std.bk* p)
+	public static uint StringSize(std._DebugHeapBasicString* p)
 	{
 		return (uint)*(int*)((nint)p + 20);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool Grow(std.bk* p, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
+	public static bool Grow(std._DebugHeapBasicString* p, uint _Newsize, [MarshalAs(UnmanagedType.U1)] bool _Trim)
 	{
 		if (MaxSize(p) < _Newsize)
 		{
@@ -1283,18 +1283,18 @@ internal unsafe partial class Module
 		return 0u < _Newsize;
 	}
 
-	public static sbyte* MyPtr(std.bk* p)
+	public static sbyte* MyPtr(std._DebugHeapBasicString* p)
 	{
 		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
 		return (sbyte*)text;
 	}
 
-	public static void Deallocate(std.bj* p, sbyte* _Ptr, uint __unnamed001)
+	public static void Deallocate(std._DebugHeapAllocator* p, sbyte* _Ptr, uint __unnamed001)
 	{
 		DebugHeapFree(_Ptr);
 	}
 
-	public static void AllocateHeap(ATL.bb* p, uint nBytes)
+	public static void AllocateHeap(ATL.CTempBuffer* p, uint nBytes)
 	{
 		sbyte* buffer = (sbyte*)AllocateMemory(nBytes);
 		if (buffer == null)
@@ -1304,24 +1304,24 @@ internal unsafe partial class Module
 		*(int*)p = (int)buffer;
 	}
 
-	public static uint MaxSize(std.am* p)
+	public static uint MaxSize(std.basic_string* p)
 	{
-		uint max = AllocatorMaxSize((std.bi*)p);
+		uint max = AllocatorMaxSize((std.allocator*)p);
 		return max <= 1u ? 1u : max - 1u;
 	}
 
-	public static uint MaxSize(std.bk* p)
+	public static uint MaxSize(std._DebugHeapBasicString* p)
 	{
-		uint max = AllocatorMaxSize((std.bi*)p);
+		uint max = AllocatorMaxSize((std.allocator*)p);
 		return max <= 1u ? 1u : max - 1u;
 	}
 
-	public static sbyte* Allocate(std.bi* p, uint _Count)
+	public static sbyte* Allocate(std.allocator* p, uint _Count)
 	{
 		return AllocateChars(_Count, null);
 	}
 
-	public static uint AllocatorMaxSize(std.bi* p)
+	public static uint AllocatorMaxSize(std.allocator* p)
 	{
 		uint max = uint.MaxValue;
 		return 0u < max ? max : 1u;
@@ -1346,18 +1346,18 @@ internal unsafe partial class Module
 		return DatabaseIsOpen((CDaoDatabase*)*(int*)p) != 0;
 	}
 
-	public static ATL.f* AssignString(ATL.f* p, ushort* pszSrc)
+	public static ATL.CStringT* AssignString(ATL.CStringT* p, ushort* pszSrc)
 	{
 		int length = pszSrc != null ? GetConvertedLength(pszSrc) : 0;
 		if (length > 0)
 		{
-			sbyte* buffer = GetBuffer((ATL.z*)p, length);
+			sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
 			ConvertToBaseType(buffer, length, pszSrc, -1);
-			yg((ATL.z*)p, length);
+			yg((ATL.CSimpleStringT*)p, length);
 		}
 		else
 		{
-			yb((ATL.z*)p);
+			yb((ATL.CSimpleStringT*)p);
 		}
 		return p;
 	}
@@ -1372,7 +1372,7 @@ internal unsafe partial class Module
 		WideCharToMultiByte(ThreadCodePage(), 0u, pszSrc, nSrcLength, pszDest, nDestLength, null, null);
 	}
 
-	public static sbyte* AsCharPointer(ATL.z* p)
+	public static sbyte* AsCharPointer(ATL.CSimpleStringT* p)
 	{
 		return (sbyte*)*(int*)p;
 	}
@@ -1431,56 +1431,56 @@ internal unsafe partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetNextToAddress(McMailParse* p, int* mode, ATL.f* Rcvr)
+	public static bool GetNextToAddress(McMailParse* p, int* mode, ATL.CStringT* Rcvr)
 	{
 		int position = *mode;
-		if (position >= GetCount((ad*)((nint)p + 80)))
+		if (position >= GetCount((McMpAddrArray*)((nint)p + 80)))
 		{
 			return false;
 		}
-		AssignString(Rcvr, (ATL.f*)((nint)aet((ad*)((nint)p + 80), position) + 4));
+		AssignString(Rcvr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 80), position) + 4));
 		*mode = position + 1;
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetNextTo(McMailParse* p, int* index, ATL.f* Label, ATL.f* Addr)
+	public static bool GetNextTo(McMailParse* p, int* index, ATL.CStringT* Label, ATL.CStringT* Addr)
 	{
 		int position = *index;
-		if (position >= GetCount((ad*)((nint)p + 80)))
+		if (position >= GetCount((McMpAddrArray*)((nint)p + 80)))
 		{
 			return false;
 		}
-		AssignString(Label, (ATL.f*)aet((ad*)((nint)p + 80), position));
-		AssignString(Addr, (ATL.f*)((nint)aet((ad*)((nint)p + 80), position) + 4));
+		AssignString(Label, (ATL.CStringT*)aet((McMpAddrArray*)((nint)p + 80), position));
+		AssignString(Addr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 80), position) + 4));
 		*index = position + 1;
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetNextFrom(McMailParse* p, int* index, ATL.f* Label, ATL.f* Addr)
+	public static bool GetNextFrom(McMailParse* p, int* index, ATL.CStringT* Label, ATL.CStringT* Addr)
 	{
 		int position = *index;
-		if (position >= GetCount((ad*)((nint)p + 60)))
+		if (position >= GetCount((McMpAddrArray*)((nint)p + 60)))
 		{
 			return false;
 		}
-		AssignString(Label, (ATL.f*)aet((ad*)((nint)p + 60), position));
-		AssignString(Addr, (ATL.f*)((nint)aet((ad*)((nint)p + 60), position) + 4));
+		AssignString(Label, (ATL.CStringT*)aet((McMpAddrArray*)((nint)p + 60), position));
+		AssignString(Addr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 60), position) + 4));
 		*index = position + 1;
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetNextCc(McMailParse* p, int* index, ATL.f* Label, ATL.f* Addr)
+	public static bool GetNextCc(McMailParse* p, int* index, ATL.CStringT* Label, ATL.CStringT* Addr)
 	{
 		int position = *index;
-		if (position >= GetCount((ad*)((nint)p + 100)))
+		if (position >= GetCount((McMpAddrArray*)((nint)p + 100)))
 		{
 			return false;
 		}
-		AssignString(Label, (ATL.f*)aet((ad*)((nint)p + 100), position));
-		AssignString(Addr, (ATL.f*)((nint)aet((ad*)((nint)p + 100), position) + 4));
+		AssignString(Label, (ATL.CStringT*)aet((McMpAddrArray*)((nint)p + 100), position));
+		AssignString(Addr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 100), position) + 4));
 		*index = position + 1;
 		return true;
 	}
@@ -1496,44 +1496,44 @@ internal unsafe partial class Module
 		return last < 0;
 	}
 
-	public static ATL.f* AppendString(ATL.f* p, ATL.z* str)
+	public static ATL.CStringT* AppendString(ATL.CStringT* p, ATL.CSimpleStringT* str)
 	{
-		SimpleAppend((ATL.z*)p, str);
+		SimpleAppend((ATL.CSimpleStringT*)p, str);
 		return p;
 	}
 
-	public static ATL.z* SimpleAppend(ATL.z* p, ATL.z* strSrc)
+	public static ATL.CSimpleStringT* SimpleAppend(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
 	{
 		Append(p, strSrc);
 		return p;
 	}
 
-	public static void Append(ATL.z* p, ATL.z* strSrc)
+	public static void Append(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
 	{
 		Append(p, GetString(strSrc), GetLength(strSrc));
 	}
 
-	public static int GetCount(ab* p)
+	public static int GetCount(StringArray* p)
 	{
 		return *(int*)((nint)p + 8);
 	}
 
-	public static void RemoveAll(ab* p)
+	public static void RemoveAll(StringArray* p)
 	{
 		afd(p, 0, -1);
 	}
 
-	public static int GetCount(ad* p)
+	public static int GetCount(McMpAddrArray* p)
 	{
 		return *(int*)((nint)p + 8);
 	}
 
-	public static void RemoveAll(ad* p)
+	public static void RemoveAll(McMpAddrArray* p)
 	{
 		afg(p, 0, -1);
 	}
 
-	public static void* DeleteString(ATL.f* p, uint flags)
+	public static void* DeleteString(ATL.CStringT* p, uint flags)
 	{
 		StringDtor(p);
 		if ((flags & 1u) != 0u)
@@ -1555,8 +1555,8 @@ internal unsafe partial class Module
 
 	public static McMPADDR* CopyAddress(McMPADDR* p, McMPADDR* other)
 	{
-		AssignString((ATL.f*)p, (ATL.f*)other);
-		AssignString((ATL.f*)((nint)p + 4), (ATL.f*)((nint)other + 4));
+		AssignString((ATL.CStringT*)p, (ATL.CStringT*)other);
+		AssignString((ATL.CStringT*)((nint)p + 4), (ATL.CStringT*)((nint)other + 4));
 		return p;
 	}
 

@@ -1,26 +1,26 @@
-// The library's own types and the decompiler's names for its template instances.
+// The library's own types and the instances of the library templates it uses.
 // Most are only pointed to; their layouts are the offsets that Module reads.
 internal struct McMailParse { }
 internal struct McDB { }
 internal struct McMPADDR { }
-internal struct ab { }
-internal struct ad { }
+internal struct StringArray { }
+internal struct McMpAddrArray { }
 
 namespace ATL
 {
-    internal struct f { }
-    internal struct z { }
-    internal struct ba { }
-    internal struct bb { }
-    internal struct bc { }
-    internal struct bd { }
-    internal struct be { }
-    internal struct bq { }
-    internal struct br { }
+    internal struct CStringT { }
+    internal struct CSimpleStringT { }
+    internal struct CW2AEX { }
+    internal struct CTempBuffer { }
+    internal struct CComPtr { }
+    internal struct CComQIPtrIUnknown { }
+    internal struct CComPtrIUnknown { }
+    internal struct CComPtrBase { }
+    internal struct CComPtrBaseIUnknown { }
 
     namespace _ATL_SAFE_ALLOCA_IMPL
     {
-        internal struct az
+        internal struct CAtlSafeAllocBufferManager
         {
             internal struct CAtlSafeAllocBufferNode { }
         }
@@ -30,10 +30,10 @@ namespace ATL
 namespace std
 {
     internal struct al { }
-    internal struct am { }
-    internal struct bi { }
-    internal struct bj { }
-    internal struct bk { }
-    internal struct bu { }
-    internal struct bv { }
+    internal struct basic_string { }
+    internal struct allocator { }
+    internal struct _DebugHeapAllocator { }
+    internal struct _DebugHeapBasicString { }
+    internal struct _String_val { }
+    internal struct _DebugHeapString_val { }
 }

@@ -62,7 +62,7 @@ public unsafe class DialogTests
     {
         byte* p = Alloc(212);
         Module.ConstructMcManageInfo((McManageInfo*)p, null);
-        Module.AssignString((ATL.i*)(p + 208), Bytes("12 mails"));
+        Module.AssignString((ATL.CStringT*)(p + 208), Bytes("12 mails"));
         string shown = Run(p, "1073=box\n1076=3 MB\n");
         Assert.Contains("1075 edit text=\"12 mails\"", shown);
         Assert.Equal("box", Text(p + 192));

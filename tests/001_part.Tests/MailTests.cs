@@ -14,16 +14,16 @@ public unsafe class MailTests
     // Puts label/address pairs into an array of MAILADDR or McMPADDR (8 bytes each).
     static void Fill(void* array, params string[] pairs)
     {
-        Module.caa((bq*)array, pairs.Length / 2, -1);
+        Module.caa((McMpAddrArray*)array, pairs.Length / 2, -1);
         for (int i = 0; i < pairs.Length; i++)
-            Module.AssignString((ATL.i*)((byte*)Module.bzs((bq*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
+            Module.AssignString((ATL.CStringT*)((byte*)Module.bzs((McMpAddrArray*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
     }
 
     [Fact]
     public void MailRecordGivesSenderAndReceiversUntilCleared()
     {
         byte* mail = Alloc(40);
-        ATL.i* text = NewString();
+        ATL.CStringT* text = NewString();
         Assert.False(Module.GetMailSender((MAIL*)mail, text));
         Fill(mail, "Sender", "from@example.jp");
         Fill(mail + 20, "A", "a@example.jp", "B", "b@example.jp", "C", "c@example.jp");
@@ -37,8 +37,8 @@ public unsafe class MailTests
         }
         Assert.False(Module.GetNextMailReceiver((MAIL*)mail, &mode, text));
         Assert.True(Module.ClearMail((MAIL*)mail));
-        Assert.Equal(0, Module.GetArraySize((m*)mail));
-        Assert.Equal(0, Module.GetArraySize((m*)(mail + 20)));
+        Assert.Equal(0, Module.GetArraySize((MailAddrArray*)mail));
+        Assert.Equal(0, Module.GetArraySize((MailAddrArray*)(mail + 20)));
         Assert.False(Module.GetMailSender((MAIL*)mail, text));
     }
 
@@ -49,8 +49,8 @@ public unsafe class MailTests
         Fill(parse + 60, "From", "from@example.jp");
         Fill(parse + 80, "To1", "to1@example.jp", "To2", "to2@example.jp");
         Fill(parse + 100, "Cc", "cc@example.jp");
-        ATL.i* label = NewString();
-        ATL.i* address = NewString();
+        ATL.CStringT* label = NewString();
+        ATL.CStringT* address = NewString();
         int index = 0;
         Assert.True(Module.GetNextToAddress((McMailParse*)parse, &index, label, address));
         Assert.Equal("To1 to1@example.jp", Text(label) + " " + Text(address));
@@ -162,38 +162,38 @@ public unsafe class MailTests
     public void ArraysEmptyAndRecordsCopy()
     {
         byte* array = Alloc(20);
-        Module.bna((m*)array, 3, -1);
-        Assert.Equal(3, Module.GetArraySize((m*)array));
-        Module.RemoveAll((m*)array);
-        Module.bqq((ae*)array, 2, -1);
-        Assert.Equal(2, Module.GetArraySize((ae*)array));
-        Module.RemoveAll((ae*)array);
-        Module.buf((bf*)array, 5, 2);
-        Assert.Equal(5, Module.GetArrayCount((bf*)array));
-        Module.RemoveAll((bf*)array);
-        Module.bxl((be*)array, 1, -1);
-        Assert.Equal(1, Module.GetArraySize((be*)array));
-        Module.RemoveAll((be*)array);
+        Module.bna((MailAddrArray*)array, 3, -1);
+        Assert.Equal(3, Module.GetArraySize((MailAddrArray*)array));
+        Module.RemoveAll((MailAddrArray*)array);
+        Module.bqq((StringArray*)array, 2, -1);
+        Assert.Equal(2, Module.GetArraySize((StringArray*)array));
+        Module.RemoveAll((StringArray*)array);
+        Module.buf((MessageDataArray*)array, 5, 2);
+        Assert.Equal(5, Module.GetArrayCount((MessageDataArray*)array));
+        Module.RemoveAll((MessageDataArray*)array);
+        Module.bxl((StaticDataArray*)array, 1, -1);
+        Assert.Equal(1, Module.GetArraySize((StaticDataArray*)array));
+        Module.RemoveAll((StaticDataArray*)array);
         Fill(array, "a", "b");
-        Module.RemoveAll((bq*)array);
-        Assert.Equal(0, Module.GetArraySize((bq*)array));
+        Module.RemoveAll((McMpAddrArray*)array);
+        Assert.Equal(0, Module.GetArraySize((McMpAddrArray*)array));
         Assert.True(*(void**)(array + 4) == null);
 
         byte* source = Alloc(16);
         byte* copy = Alloc(16);
         Module.ConstructStaticData((StaticData*)source);
         Module.ConstructStaticData((StaticData*)copy);
-        Module.AssignString((ATL.i*)source, Bytes("inbox"));
+        Module.AssignString((ATL.CStringT*)source, Bytes("inbox"));
         *(int*)(source + 4) = 7;
         *(long*)(source + 8) = 1L << 40;
         Module.AssignRecord((StaticData*)copy, (StaticData*)source);
         Assert.Equal("inbox 7 1099511627776", Text(copy) + " " + *(int*)(copy + 4) + " " + *(long*)(copy + 8));
         Fill(array, "label", "address", "", "");
-        Module.AssignRecord((MAILADDR*)Module.bms((m*)array, 1), (MAILADDR*)Module.bms((m*)array, 0));
-        Module.AssignRecord((McMPADDR*)Module.bzs((bq*)array, 0), (McMPADDR*)Module.bms((m*)array, 1));
-        Assert.Equal("label address", Text(Module.bzs((bq*)array, 1)) + " " + Text((byte*)Module.bzs((bq*)array, 1) + 4));
-        ATL.i* owned = (ATL.i*)Module.malloc(4);
-        Module.ConstructString(owned, (ATL.i*)source);
+        Module.AssignRecord((MAILADDR*)Module.bms((MailAddrArray*)array, 1), (MAILADDR*)Module.bms((MailAddrArray*)array, 0));
+        Module.AssignRecord((McMPADDR*)Module.bzs((McMpAddrArray*)array, 0), (McMPADDR*)Module.bms((MailAddrArray*)array, 1));
+        Assert.Equal("label address", Text(Module.bzs((McMpAddrArray*)array, 1)) + " " + Text((byte*)Module.bzs((McMpAddrArray*)array, 1) + 4));
+        ATL.CStringT* owned = (ATL.CStringT*)Module.malloc(4);
+        Module.ConstructString(owned, (ATL.CStringT*)source);
         Module.DestroyAndFree(owned, 1);
         Assert.Equal("inbox", Text(source));
 
@@ -217,15 +217,15 @@ public unsafe class MailTests
     {
         byte* array = Alloc(20);
         Fill(array, "label", "kept");
-        ATL.i* share = NewString();
-        Module.AssignString(share, (ATL.i*)((byte*)Module.bzs((bq*)array, 0) + 4));
-        Module.caa((bq*)array, 40, -1);
+        ATL.CStringT* share = NewString();
+        Module.AssignString(share, (ATL.CStringT*)((byte*)Module.bzs((McMpAddrArray*)array, 0) + 4));
+        Module.caa((McMpAddrArray*)array, 40, -1);
         Assert.Equal(40, *(int*)(array + 12));
-        Assert.Equal("kept", Text((byte*)Module.bzs((bq*)array, 0) + 4));
-        Assert.Equal("", Text(Module.bzs((bq*)array, 39)));
-        Assert.True(Module.IsShared(Module.GetData((ATL.l*)share)));
-        Module.RemoveAll((bq*)array);
-        Assert.False(Module.IsShared(Module.GetData((ATL.l*)share)));
+        Assert.Equal("kept", Text((byte*)Module.bzs((McMpAddrArray*)array, 0) + 4));
+        Assert.Equal("", Text(Module.bzs((McMpAddrArray*)array, 39)));
+        Assert.True(Module.IsShared(Module.GetData((ATL.CSimpleStringT*)share)));
+        Module.RemoveAll((McMpAddrArray*)array);
+        Assert.False(Module.IsShared(Module.GetData((ATL.CSimpleStringT*)share)));
         Assert.Equal("kept", Text(share));
     }
 }

@@ -4,9 +4,9 @@ using System.IO;
 // CStrings for the tests, made and read through the program's own functions.
 static unsafe partial class Native
 {
-    public static ATL.i* NewString(string text = null)
+    public static ATL.CStringT* NewString(string text = null)
     {
-        ATL.i* p = (ATL.i*)Alloc(4);
+        ATL.CStringT* p = (ATL.CStringT*)Alloc(4);
         Module.ConstructString(p);
         if (text != null)
             Module.AssignString(p, Bytes(text));
@@ -15,7 +15,7 @@ static unsafe partial class Native
 
     public static string Text(void* p)
     {
-        return Sjis.GetString((byte*)Module.GetString((ATL.l*)p), Module.GetLength((ATL.l*)p));
+        return Sjis.GetString((byte*)Module.GetString((ATL.CSimpleStringT*)p), Module.GetLength((ATL.CSimpleStringT*)p));
     }
 
     // Runs a dialog with the given typed lines and returns what it printed.

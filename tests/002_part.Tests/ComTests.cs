@@ -41,14 +41,14 @@ public unsafe class ComTests
         vtable[2] = (delegate*<IUnknown*, uint>)&Release;
         byte* unknown = Alloc(8);
         *(void***)unknown = vtable;
-        ATL.be* pointer = (ATL.be*)Alloc(4);
+        ATL.CComPtrIUnknown* pointer = (ATL.CComPtrIUnknown*)Alloc(4);
         Module.ComPtrCtor(pointer, (IUnknown*)unknown);
         Assert.Equal(1u, *(uint*)(unknown + 4));
-        ATL.bc* second = (ATL.bc*)Alloc(4);
-        Module.ComPtrCopyCtor(second, (ATL.bc*)pointer);
+        ATL.CComPtr* second = (ATL.CComPtr*)Alloc(4);
+        Module.ComPtrCopyCtor(second, (ATL.CComPtr*)pointer);
         Assert.Equal(2u, *(uint*)(unknown + 4));
         Module.ComPtrDtor(pointer);
-        Module.ComPtrDtor((ATL.be*)second);
+        Module.ComPtrDtor((ATL.CComPtrIUnknown*)second);
         Assert.Equal(0u, *(uint*)(unknown + 4));
         Module.ComPtrCtor(pointer, null);
         Module.ComPtrDtor(pointer);
@@ -67,7 +67,7 @@ public unsafe class ComTests
     [Fact]
     public void WideToAnsiUsesInlineOrHeapBuffer()
     {
-        ATL.ba* converter = (ATL.ba*)Alloc(132);
+        ATL.CW2AEX* converter = (ATL.CW2AEX*)Alloc(132);
         fixed (char* text = "日本")
             Module.W2ACtor(converter, text);
         Assert.True(Module.GetConvertedString(converter) == (sbyte*)converter + 4);

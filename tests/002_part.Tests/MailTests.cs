@@ -7,9 +7,9 @@ public unsafe class MailTests
 {
     static void Fill(void* array, params string[] pairs)
     {
-        Module.afg((ad*)array, pairs.Length / 2, -1);
+        Module.afg((McMpAddrArray*)array, pairs.Length / 2, -1);
         for (int i = 0; i < pairs.Length; i++)
-            Module.AssignString((ATL.f*)((byte*)Module.aet((ad*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
+            Module.AssignString((ATL.CStringT*)((byte*)Module.aet((McMpAddrArray*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
     }
 
     [Fact]
@@ -37,8 +37,8 @@ public unsafe class MailTests
         Fill(parse + 60, "From", "from@example.jp");
         Fill(parse + 80, "To1", "to1@example.jp", "To2", "to2@example.jp");
         Fill(parse + 100, "Cc", "cc@example.jp");
-        ATL.f* label = NewString();
-        ATL.f* address = NewString();
+        ATL.CStringT* label = NewString();
+        ATL.CStringT* address = NewString();
         int index = 0;
         Assert.True(Module.GetNextTo((McMailParse*)parse, &index, label, address));
         Assert.True(Module.GetNextTo((McMailParse*)parse, &index, label, address));
@@ -56,8 +56,8 @@ public unsafe class MailTests
         Assert.True(Module.GetNextToAddress((McMailParse*)parse, &index, address));
         Assert.Equal("to1@example.jp", Text(address));
         Assert.Equal(1, index);
-        Module.RemoveAll((ad*)(parse + 80));
-        Assert.Equal(0, Module.GetCount((ad*)(parse + 80)));
+        Module.RemoveAll((McMpAddrArray*)(parse + 80));
+        Assert.Equal(0, Module.GetCount((McMpAddrArray*)(parse + 80)));
         Assert.False(Module.GetNextToAddress((McMailParse*)parse, &index, address));
         Assert.True(Module.IsBlankLine((McMailParse*)parse, Bytes("\r\n")));
         Assert.True(Module.IsBlankLine((McMailParse*)parse, Bytes("\n")));

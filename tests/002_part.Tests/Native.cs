@@ -2,9 +2,9 @@
 // CStrings for the tests, made and read through the program's own functions.
 static unsafe partial class Native
 {
-    public static ATL.f* NewString(string text = null)
+    public static ATL.CStringT* NewString(string text = null)
     {
-        ATL.f* p = (ATL.f*)Alloc(4);
+        ATL.CStringT* p = (ATL.CStringT*)Alloc(4);
         Module.StringCtor(p);
         if (text != null)
             Module.AssignString(p, Bytes(text));
@@ -13,6 +13,6 @@ static unsafe partial class Native
 
     public static string Text(void* p)
     {
-        return Sjis.GetString((byte*)Module.GetString((ATL.z*)p), Module.GetLength((ATL.z*)p));
+        return Sjis.GetString((byte*)Module.GetString((ATL.CSimpleStringT*)p), Module.GetLength((ATL.CSimpleStringT*)p));
     }
 }

@@ -5,9 +5,9 @@ using static Native;
 public unsafe class StdStringTests
 {
     // A std string of 28 bytes: text inline at +4 or on the heap, size at +20, capacity at +24.
-    static std.am* Make(string text)
+    static std.basic_string* Make(string text)
     {
-        std.am* p = (std.am*)Alloc(28);
+        std.basic_string* p = (std.basic_string*)Alloc(28);
         Module.Tidy(p, false, 0);
         sbyte* bytes = Bytes(text);
         if (Module.Grow(p, (uint)text.Length, false))
@@ -16,19 +16,19 @@ public unsafe class StdStringTests
         return p;
     }
 
-    static string Read(std.am* p) => new string(Module.CStr(p), 0, (int)Module.StringSize(p));
+    static string Read(std.basic_string* p) => new string(Module.CStr(p), 0, (int)Module.StringSize(p));
 
     [Fact]
     public void AssignSubstringFromAnotherAndItself()
     {
-        std.am* source = Make("hello world");
-        std.am* target = Make("x");
+        std.basic_string* source = Make("hello world");
+        std.basic_string* target = Make("x");
         Module.AssignSubstring(target, source, 6, 100);
         Assert.Equal("world", Read(target));
         Module.AssignSubstring(source, source, 2, 3);
         Assert.Equal("llo", Read(source));
         Assert.Throws<ArgumentOutOfRangeException>(() => Module.AssignSubstring(target, source, 4, 1));
-        std.bk* copy = (std.bk*)Alloc(28);
+        std._DebugHeapBasicString* copy = (std._DebugHeapBasicString*)Alloc(28);
         Module.DebugHeapStringCopyCtor((std._DebugHeapString*)copy, (std._DebugHeapString*)target);
         Assert.Equal("world", new string(Module.CStr(copy), 0, (int)Module.StringSize(copy)));
     }
@@ -36,7 +36,7 @@ public unsafe class StdStringTests
     [Fact]
     public void EraseGrowAndTidy()
     {
-        std.am* p = Make("mailbox");
+        std.basic_string* p = Make("mailbox");
         Module.Erase(p, 1, 3);
         Assert.Equal("mbox", Read(p));
         Assert.Throws<ArgumentOutOfRangeException>(() => Module.Erase(p, 5, 1));

@@ -6,39 +6,39 @@ public unsafe class StringTests
     [Fact]
     public void AssignAndAppendBuildTheText()
     {
-        ATL.f* s = NewString("mail");
+        ATL.CStringT* s = NewString("mail");
         Module.AppendString(s, Bytes("box"));
         Assert.Equal("mailbox", Text(s));
-        ATL.f* other = NewString("closet");
-        Module.AppendString(s, (ATL.z*)other);
+        ATL.CStringT* other = NewString("closet");
+        Module.AppendString(s, (ATL.CSimpleStringT*)other);
         Assert.Equal("mailboxcloset", Text(s));
         Module.AssignString(s, other);
         Assert.Equal("closet", Text(s));
-        Module.AppendString(s, Module.GetString((ATL.z*)s));
+        Module.AppendString(s, Module.GetString((ATL.CSimpleStringT*)s));
         Assert.Equal("closetcloset", Text(s));
     }
 
     [Fact]
     public void EmptyingGivesTheSharedEmptyString()
     {
-        ATL.f* s = NewString("text");
+        ATL.CStringT* s = NewString("text");
         Module.AssignString(s, Bytes(""));
-        Assert.Equal(0, Module.GetLength((ATL.z*)s));
-        Assert.True(Module.GetData((ATL.z*)NewString()) == Module.GetData((ATL.z*)s));
+        Assert.Equal(0, Module.GetLength((ATL.CSimpleStringT*)s));
+        Assert.True(Module.GetData((ATL.CSimpleStringT*)NewString()) == Module.GetData((ATL.CSimpleStringT*)s));
     }
 
     [Fact]
     public void CopiesShareUntilOneIsWritten()
     {
-        ATL.f* s = NewString("shared");
-        ATL.f* copy = (ATL.f*)Alloc(4);
+        ATL.CStringT* s = NewString("shared");
+        ATL.CStringT* copy = (ATL.CStringT*)Alloc(4);
         Module.StringCtor(copy, s);
-        Assert.True(Module.GetData((ATL.z*)s) == Module.GetData((ATL.z*)copy));
+        Assert.True(Module.GetData((ATL.CSimpleStringT*)s) == Module.GetData((ATL.CSimpleStringT*)copy));
         Module.AppendString(copy, Bytes("!"));
-        Assert.True(Module.GetData((ATL.z*)s) != Module.GetData((ATL.z*)copy));
+        Assert.True(Module.GetData((ATL.CSimpleStringT*)s) != Module.GetData((ATL.CSimpleStringT*)copy));
         Assert.Equal("shared", Text(s));
         Assert.Equal("shared!", Text(copy));
-        Assert.False(Module.IsShared(Module.GetData((ATL.z*)s)));
+        Assert.False(Module.IsShared(Module.GetData((ATL.CSimpleStringT*)s)));
         Module.DeleteString(copy, 0);
         Module.AssignString(s, Bytes("a much longer text than before"));
         Assert.Equal("a much longer text than before", Text(s));
@@ -47,7 +47,7 @@ public unsafe class StringTests
     [Fact]
     public void WideTextBecomesShiftJis()
     {
-        ATL.f* s = NewString();
+        ATL.CStringT* s = NewString();
         fixed (char* wide = "日本 mail")
             Module.AssignString(s, wide);
         Assert.Equal(new byte[] { 0x93, 0xFA, 0x96, 0x7B, 0x20, 0x6D, 0x61, 0x69, 0x6C }, Sjis.GetBytes(Text(s)));
