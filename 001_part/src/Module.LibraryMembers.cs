@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 internal partial class Module
 {
     // CString data: manager at +0, length at +4, allocated length at +8, references at +12, text at +16.
-    public static unsafe ATL.CStringData* bni(ATL.CStringData* p)
+    public static unsafe ATL.CStringData* CloneData(ATL.CStringData* p)
     {
         if (!IsLocked(p))
         {
@@ -21,39 +21,39 @@ internal partial class Module
         return copy;
     }
 
-    public static unsafe void bnh(ATL.CStringData* p)
+    public static unsafe void ReleaseData(ATL.CStringData* p)
     {
         if (InterlockedDecrement((int*)((byte*)p + 12)) <= 0)
             (*(ATL.IAtlStringMgr**)p)->Free(p);
     }
 
-    public static unsafe void bnp(ATL.CSimpleStringT* p)
+    public static unsafe void Empty(ATL.CSimpleStringT* p)
     {
         ATL.CStringData* data = GetData(p);
         if (*(int*)((byte*)data + 4) == 0)
             return;
         if (IsLocked(data))
         {
-            bnu(p, 0);
+            SetLength(p, 0);
             return;
         }
         ATL.IAtlStringMgr* manager = *(ATL.IAtlStringMgr**)data;
-        bnh(data);
+        ReleaseData(data);
         AttachData(p, manager->GetNilString());
     }
 
-    public static unsafe void bnu(ATL.CSimpleStringT* p, int nLength)
+    public static unsafe void SetLength(ATL.CSimpleStringT* p, int nLength)
     {
         *(int*)((byte*)GetData(p) + 4) = nLength;
         (*(sbyte**)p)[nLength] = 0;
     }
 
-    public static unsafe void bnq(ATL.CSimpleStringT* p, int nLength)
+    public static unsafe void ReleaseBufferSetLength(ATL.CSimpleStringT* p, int nLength)
     {
-        bnu(p, nLength);
+        SetLength(p, nLength);
     }
 
-    public static unsafe void boa(ATL.CSimpleStringT* p, int nLength)
+    public static unsafe void Fork(ATL.CSimpleStringT* p, int nLength)
     {
         ATL.CStringData* oldData = GetData(p);
         int oldLength = *(int*)((byte*)oldData + 4);
@@ -63,11 +63,11 @@ internal partial class Module
         int copyLength = (oldLength < nLength ? oldLength : nLength) + 1;
         CopyChars((sbyte*)GetDataBuffer(newData), (sbyte*)GetDataBuffer(oldData), copyLength);
         *(int*)((byte*)newData + 4) = oldLength;
-        bnh(oldData);
+        ReleaseData(oldData);
         AttachData(p, newData);
     }
 
-    public static unsafe void bob(ATL.CSimpleStringT* p, int nLength)
+    public static unsafe void Reallocate(ATL.CSimpleStringT* p, int nLength)
     {
         ATL.CStringData* oldData = GetData(p);
         ATL.CStringData* newData = (*(ATL.IAtlStringMgr**)oldData)->Reallocate(oldData, nLength, 1);
@@ -77,25 +77,25 @@ internal partial class Module
     }
 
     [SpecialName]
-    public static unsafe ATL.CSimpleStringT* boj(ATL.CSimpleStringT* p, ATL.IAtlStringMgr* pStringMgr)
+    public static unsafe ATL.CSimpleStringT* ConstructSimpleString(ATL.CSimpleStringT* p, ATL.IAtlStringMgr* pStringMgr)
     {
         AttachData(p, pStringMgr->GetNilString());
         return p;
     }
 
-    public static void bod(int hr)
+    public static void AtlThrow(int hr)
     {
         if (hr == -2147024882)
             AfxThrowMemoryException();
         AfxThrowOleException(hr);
     }
 
-    public static unsafe int bqj(ATL.CStringT* p, sbyte* psz)
+    public static unsafe int Compare(ATL.CStringT* p, sbyte* psz)
     {
         return StringCompare(GetString((ATL.CSimpleStringT*)p), psz);
     }
 
-    public static unsafe ATL.ATLSTRINGRESOURCEIMAGE* bpi(HINSTANCE__* hInstance, uint id)
+    public static unsafe ATL.ATLSTRINGRESOURCEIMAGE* AtlGetStringResourceImage(HINSTANCE__* hInstance, uint id)
     {
         HRSRC__* resource = FindResourceA(hInstance, (sbyte*)((id >> 4) + 1), (sbyte*)6);
         if (resource == null)
@@ -120,37 +120,37 @@ internal partial class Module
     }
 
     // Arrays: elements at +4, count at +8, capacity at +12, grow-by at +16.
-    public static unsafe MAILADDR* bms(MailAddrArray* p, int nIndex)
+    public static unsafe MAILADDR* ElementAt(MailAddrArray* p, int nIndex)
     {
         return (MAILADDR*)(*(byte**)((byte*)p + 4) + nIndex * 8);
     }
 
-    public static unsafe McMPADDR* bzs(McMpAddrArray* p, int nIndex)
+    public static unsafe McMPADDR* ElementAt(McMpAddrArray* p, int nIndex)
     {
         return (McMPADDR*)(*(byte**)((byte*)p + 4) + nIndex * 8);
     }
 
-    public static unsafe void bna(MailAddrArray* p, int nNewSize, int nGrowBy)
+    public static unsafe void SetSize(MailAddrArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
     }
 
-    public static unsafe void bqq(StringArray* p, int nNewSize, int nGrowBy)
+    public static unsafe void SetSize(StringArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 4, &ConstructStringElement, &DestroyStringElement);
     }
 
-    public static unsafe void buf(MessageDataArray* p, int nNewSize, int nGrowBy)
+    public static unsafe void SetSize(MessageDataArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, sizeof(MessageData), &ConstructMessageElement, &DestroyMessageElement);
     }
 
-    public static unsafe void bxl(StaticDataArray* p, int nNewSize, int nGrowBy)
+    public static unsafe void SetSize(StaticDataArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 16, &ConstructStaticElement, &DestroyStaticElement);
     }
 
-    public static unsafe void caa(McMpAddrArray* p, int nNewSize, int nGrowBy)
+    public static unsafe void SetSize(McMpAddrArray* p, int nNewSize, int nGrowBy)
     {
         SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
     }
@@ -202,7 +202,7 @@ internal partial class Module
 
     public static unsafe void DestroyAddressPair(byte* p)
     {
-        bmi((MAILADDR*)p);
+        DestroyMailAddr((MAILADDR*)p);
     }
 
     public static unsafe void ConstructStringElement(byte* p)
@@ -221,7 +221,7 @@ internal partial class Module
 
     public static unsafe void DestroyMessageElement(byte* p)
     {
-        bth((MessageData*)p);
+        DestroyMessageData((MessageData*)p);
     }
 
     public static unsafe void ConstructStaticElement(byte* p)
@@ -234,22 +234,22 @@ internal partial class Module
         DestroyStaticData((StaticData*)p);
     }
 
-    public static unsafe void bmi(MAILADDR* p)
+    public static unsafe void DestroyMailAddr(MAILADDR* p)
     {
         DestroyString((ATL.CStringT*)((byte*)p + 4));
         DestroyString((ATL.CStringT*)p);
     }
 
-    public static unsafe void bzc(McMPADDR* p)
+    public static unsafe void DestroyMcMpAddr(McMPADDR* p)
     {
-        bmi((MAILADDR*)p);
+        DestroyMailAddr((MAILADDR*)p);
     }
 
-    public static unsafe void bth(MessageData* p)
+    public static unsafe void DestroyMessageData(MessageData* p)
     {
     }
 
-    public static unsafe char* bxr(ATL.CComBSTR* p)
+    public static unsafe char* CopyBstr(ATL.CComBSTR* p)
     {
         if (*(char**)p == null)
             return null;
@@ -257,7 +257,7 @@ internal partial class Module
     }
 
     // Temporary buffer: its pointer at +0, 128 bytes of inline storage at +4.
-    public static unsafe sbyte* but(ATL.CTempBuffer* p, uint nElements)
+    public static unsafe sbyte* AllocateBytes(ATL.CTempBuffer* p, uint nElements)
     {
         if (nElements > 128u)
             AllocateHeap(p, nElements);
@@ -267,7 +267,7 @@ internal partial class Module
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    public static unsafe bool bsn(CSMTPWSAStartup* p)
+    public static unsafe bool InitWsaStartup(CSMTPWSAStartup* p)
     {
         byte* data = stackalloc byte[400];
         if (WSAStartup(514, (WSAData*)data) != 0)

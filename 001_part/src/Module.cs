@@ -17,7 +17,7 @@ internal partial class Module
     {
         if (GetArraySize((MailAddrArray*)p) == 0)
             return false;
-        AssignString(Sndr, (ATL.CStringT*)((byte*)bms((MailAddrArray*)p, 0) + 4));
+        AssignString(Sndr, (ATL.CStringT*)((byte*)ElementAt((MailAddrArray*)p, 0) + 4));
         return true;
     }
 
@@ -28,7 +28,7 @@ internal partial class Module
         int count = GetArraySize((MailAddrArray*)((byte*)p + 20));
         if (index >= count)
             return false;
-        AssignString(Rcvr, (ATL.CStringT*)((byte*)bms((MailAddrArray*)((byte*)p + 20), index) + 4));
+        AssignString(Rcvr, (ATL.CStringT*)((byte*)ElementAt((MailAddrArray*)((byte*)p + 20), index) + 4));
         *mode = index + 1;
         return true;
     }
@@ -51,8 +51,8 @@ internal partial class Module
             }
             else
             {
-                ATL.CStringData* newData = bni(srcData);
-                bnh(oldData);
+                ATL.CStringData* newData = CloneData(srcData);
+                ReleaseData(oldData);
                 AttachData(p, newData);
             }
         }
@@ -66,12 +66,12 @@ internal partial class Module
 
     public static unsafe void RemoveAll(MailAddrArray* p)
     {
-        bna(p, 0, -1);
+        SetSize(p, 0, -1);
     }
 
     public static unsafe void* DestroyAndFree(MAILADDR* p, uint flags)
     {
-        bmi(p);
+        DestroyMailAddr(p);
         if ((flags & 1u) != 0u)
             delete(p);
         return p;
@@ -101,7 +101,7 @@ internal partial class Module
 
     public static void ThrowOutOfMemory()
     {
-        bod(-2147024882);
+        AtlThrow(-2147024882);
     }
 
     public static unsafe void CopyChars(sbyte* pchDest, sbyte* pchSrc, int nChars)
@@ -123,12 +123,12 @@ internal partial class Module
     {
         if (nLength == 0)
         {
-            bnp(p);
+            Empty(p);
         }
         else
         {
             if (pszSrc == null)
-                bod(-2147024809);
+                AtlThrow(-2147024809);
             uint oldLength = (uint)GetLength(p);
             uint offset = (uint)((byte*)pszSrc - (byte*)GetString(p));
             sbyte* buffer = GetBuffer(p, nLength);
@@ -136,7 +136,7 @@ internal partial class Module
                 CopyCharsOverlapped(buffer, buffer + (int)offset, nLength);
             else
                 CopyChars(buffer, pszSrc, nLength);
-            bnu(p, nLength);
+            SetLength(p, nLength);
         }
     }
 
@@ -183,7 +183,7 @@ internal partial class Module
             nLength = *(int*)((byte*)data + 4);
         if (IsShared(data))
         {
-            boa(p, nLength);
+            Fork(p, nLength);
         }
         else if (*(int*)((byte*)data + 8) < nLength)
         {
@@ -194,7 +194,7 @@ internal partial class Module
                 newLength = newLength * 2;
             if (newLength < nLength)
                 newLength = nLength;
-            bob(p, newLength);
+            Reallocate(p, newLength);
         }
     }
 
@@ -244,20 +244,20 @@ internal partial class Module
     [SpecialName]
     public static unsafe ATL.CSimpleStringT* ConstructSimpleString(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
     {
-        ATL.CStringData* data = bni(GetData(strSrc));
+        ATL.CStringData* data = CloneData(GetData(strSrc));
         AttachData(p, data);
         return p;
     }
 
     public static unsafe void DestroySimpleString(ATL.CSimpleStringT* p)
     {
-        bnh(GetData(p));
+        ReleaseData(GetData(p));
     }
 
     [SpecialName]
     public static unsafe ATL.CStringT* ConstructString(ATL.CStringT* p)
     {
-        boj((ATL.CSimpleStringT*)p, GetStringManager());
+        ConstructSimpleString((ATL.CSimpleStringT*)p, GetStringManager());
         return p;
     }
 
@@ -321,13 +321,13 @@ internal partial class Module
 
     public static unsafe int LoadString(ATL.CStringT* p, HINSTANCE__* hInstance, uint nID)
     {
-        ATL.ATLSTRINGRESOURCEIMAGE* image = bpi(hInstance, nID);
+        ATL.ATLSTRINGRESOURCEIMAGE* image = AtlGetStringResourceImage(hInstance, nID);
         if (image == null)
             return 0;
         int length = GetBaseTypeLength((char*)((byte*)image + 2), *(ushort*)image);
         sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
         ConvertToBaseType(buffer, length, (char*)((byte*)image + 2), *(ushort*)image);
-        bnu((ATL.CSimpleStringT*)p, length);
+        SetLength((ATL.CSimpleStringT*)p, length);
         return 1;
     }
 
@@ -395,7 +395,7 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool StringNotEqual(ATL.CStringT* str1, ATL.CStringT* str2)
     {
-        return bqj(str1, GetStringPointer((ATL.CSimpleStringT*)str2)) != 0;
+        return Compare(str1, GetStringPointer((ATL.CSimpleStringT*)str2)) != 0;
     }
 
     public static unsafe int StringCompare(sbyte* pszA, sbyte* pszB)
@@ -410,7 +410,7 @@ internal partial class Module
 
     public static unsafe void RemoveAll(StringArray* p)
     {
-        bqq(p, 0, -1);
+        SetSize(p, 0, -1);
     }
 
     public static unsafe void* DestroyAndFree(ATL.CStringT* p, uint flags)
@@ -518,7 +518,7 @@ internal partial class Module
         if (offset <= oldLength)
             pszSrc = buffer + (int)offset;
         CopyChars(buffer + (int)oldLength, pszSrc, nLength);
-        bnu(p, newLength);
+        SetLength(p, newLength);
     }
 
     public static unsafe void McManageInfoDoDataExchange(McManageInfo* p, CDataExchange* pDX)
@@ -579,7 +579,7 @@ internal partial class Module
     public static unsafe CSMTPWSAStartup* ConstructWsaStartup(CSMTPWSAStartup* p)
     {
         *(sbyte*)p = 0;
-        bsn(p);
+        InitWsaStartup(p);
         return p;
     }
 
@@ -680,7 +680,7 @@ internal partial class Module
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool StringGreaterThan(ATL.CStringT* str1, ATL.CStringT* str2)
     {
-        return bqj(str1, GetStringPointer((ATL.CSimpleStringT*)str2)) > 0;
+        return Compare(str1, GetStringPointer((ATL.CSimpleStringT*)str2)) > 0;
     }
 
     [SpecialName]
@@ -711,12 +711,12 @@ internal partial class Module
 
     public static unsafe void RemoveAll(MessageDataArray* p)
     {
-        buf(p, 0, -1);
+        SetSize(p, 0, -1);
     }
 
     public static unsafe void* DestroyAndFree(MessageData* p, uint flags)
     {
-        bth(p);
+        DestroyMessageData(p);
         if ((flags & 1u) != 0u)
             delete(p);
         return p;
@@ -740,7 +740,7 @@ internal partial class Module
     public static unsafe sbyte* GetBufferSetLength(ATL.CSimpleStringT* p, int nLength)
     {
         sbyte* buffer = GetBuffer(p, nLength);
-        bnq(p, nLength);
+        ReleaseBufferSetLength(p, nLength);
         return buffer;
     }
 
@@ -748,7 +748,7 @@ internal partial class Module
     {
         if (nNewLength == -1)
             nNewLength = SafeStringLength(*(sbyte**)p);
-        bnq(p, nNewLength);
+        ReleaseBufferSetLength(p, nNewLength);
     }
 
     public static unsafe void DestroyTempBuffer(ATL.CTempBuffer* p)
@@ -764,14 +764,14 @@ internal partial class Module
 
     public static unsafe sbyte* AllocateTempBuffer(ATL.CTempBuffer* p, uint nElements)
     {
-        return but(p, nElements);
+        return AllocateBytes(p, nElements);
     }
 
     public static unsafe void AllocateHeap(ATL.CTempBuffer* p, uint nBytes)
     {
         sbyte* buffer = (sbyte*)AllocateMemory(nBytes);
         if (buffer == null)
-            bod(-2147024882);
+            AtlThrow(-2147024882);
         *(sbyte**)p = buffer;
     }
 
@@ -852,11 +852,11 @@ internal partial class Module
         {
             sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
             ConvertToBaseType(buffer, length, pszSrc, -1);
-            bnu((ATL.CSimpleStringT*)p, length);
+            SetLength((ATL.CSimpleStringT*)p, length);
         }
         else
         {
-            bnp((ATL.CSimpleStringT*)p);
+            Empty((ATL.CSimpleStringT*)p);
         }
         return p;
     }
@@ -906,7 +906,7 @@ internal partial class Module
 
     public static unsafe void RemoveAll(StaticDataArray* p)
     {
-        bxl(p, 0, -1);
+        SetSize(p, 0, -1);
     }
 
     public static unsafe void* DestroyAndFree(StaticData* p, uint flags)
@@ -928,9 +928,9 @@ internal partial class Module
     [SpecialName]
     public static unsafe ATL.CComBSTR* ConstructBstrCopy(ATL.CComBSTR* p, ATL.CComBSTR* src)
     {
-        *(char**)p = bxr(src);
+        *(char**)p = CopyBstr(src);
         if (!IsBstrNull(src) && *(char**)p == null)
-            bod(-2147024882);
+            AtlThrow(-2147024882);
         return p;
     }
 
@@ -947,11 +947,11 @@ internal partial class Module
         {
             sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
             ConvertToBaseType(buffer, length, pszSrc, -1);
-            bnu((ATL.CSimpleStringT*)p, length);
+            SetLength((ATL.CSimpleStringT*)p, length);
         }
         else
         {
-            bnp((ATL.CSimpleStringT*)p);
+            Empty((ATL.CSimpleStringT*)p);
         }
         return p;
     }
@@ -1042,7 +1042,7 @@ internal partial class Module
         int count = GetArraySize((McMpAddrArray*)((byte*)p + 80));
         if (index >= count)
             return false;
-        AssignString(Rcvr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 80), index) + 4));
+        AssignString(Rcvr, (ATL.CStringT*)((byte*)ElementAt((McMpAddrArray*)((byte*)p + 80), index) + 4));
         *mode = index + 1;
         return true;
     }
@@ -1054,8 +1054,8 @@ internal partial class Module
         int count = GetArraySize((McMpAddrArray*)((byte*)p + 80));
         if (current >= count)
             return false;
-        AssignString(Label, (ATL.CStringT*)bzs((McMpAddrArray*)((byte*)p + 80), current));
-        AssignString(Addr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 80), current) + 4));
+        AssignString(Label, (ATL.CStringT*)ElementAt((McMpAddrArray*)((byte*)p + 80), current));
+        AssignString(Addr, (ATL.CStringT*)((byte*)ElementAt((McMpAddrArray*)((byte*)p + 80), current) + 4));
         *index = current + 1;
         return true;
     }
@@ -1067,8 +1067,8 @@ internal partial class Module
         int count = GetArraySize((McMpAddrArray*)((byte*)p + 60));
         if (current >= count)
             return false;
-        AssignString(Label, (ATL.CStringT*)bzs((McMpAddrArray*)((byte*)p + 60), current));
-        AssignString(Addr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 60), current) + 4));
+        AssignString(Label, (ATL.CStringT*)ElementAt((McMpAddrArray*)((byte*)p + 60), current));
+        AssignString(Addr, (ATL.CStringT*)((byte*)ElementAt((McMpAddrArray*)((byte*)p + 60), current) + 4));
         *index = current + 1;
         return true;
     }
@@ -1080,8 +1080,8 @@ internal partial class Module
         int count = GetArraySize((McMpAddrArray*)((byte*)p + 100));
         if (current >= count)
             return false;
-        AssignString(Label, (ATL.CStringT*)bzs((McMpAddrArray*)((byte*)p + 100), current));
-        AssignString(Addr, (ATL.CStringT*)((byte*)bzs((McMpAddrArray*)((byte*)p + 100), current) + 4));
+        AssignString(Label, (ATL.CStringT*)ElementAt((McMpAddrArray*)((byte*)p + 100), current));
+        AssignString(Addr, (ATL.CStringT*)((byte*)ElementAt((McMpAddrArray*)((byte*)p + 100), current) + 4));
         *index = current + 1;
         return true;
     }
@@ -1119,12 +1119,12 @@ internal partial class Module
 
     public static unsafe void RemoveAll(McMpAddrArray* p)
     {
-        caa(p, 0, -1);
+        SetSize(p, 0, -1);
     }
 
     public static unsafe void* DestroyAndFree(McMPADDR* p, uint flags)
     {
-        bzc(p);
+        DestroyMcMpAddr(p);
         if ((flags & 1u) != 0u)
             delete(p);
         return p;

@@ -6,16 +6,14 @@ using System.Runtime.InteropServices;
 // locale reference count.
 internal unsafe partial class Module
 {
-	public const uint ko = 4294967295u;
+	public const uint npos = 4294967295u;
 
-	public const uint ll = 4294967295u;
+	public static uint win9xCheckFlags;
 
-	public static uint hd;
-
-	public static bool hc;
+	public static bool isWin9x;
 
 	// CString data: manager at +0, length at +4, allocated length at +8, references at +12, text at +16.
-	public static ATL.CStringData* xv(ATL.CStringData* p)
+	public static ATL.CStringData* CloneData(ATL.CStringData* p)
 	{
 		if (!IsLocked(p))
 		{
@@ -33,7 +31,7 @@ internal unsafe partial class Module
 		return copy;
 	}
 
-	public static void xu(ATL.CStringData* p)
+	public static void ReleaseData(ATL.CStringData* p)
 	{
 		if (InterlockedDecrement((int*)((nint)p + 12)) <= 0)
 		{
@@ -41,7 +39,7 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static void yb(ATL.CSimpleStringT* p)
+	public static void Empty(ATL.CSimpleStringT* p)
 	{
 		ATL.CStringData* data = GetData(p);
 		if (*(int*)((nint)data + 4) == 0)
@@ -50,21 +48,21 @@ internal unsafe partial class Module
 		}
 		if (IsLocked(data))
 		{
-			yg(p, 0);
+			SetLength(p, 0);
 			return;
 		}
 		ATL.IAtlStringMgr* manager = (ATL.IAtlStringMgr*)*(int*)data;
-		xu(data);
+		ReleaseData(data);
 		Attach(p, manager->GetNilString());
 	}
 
-	public static void yg(ATL.CSimpleStringT* p, int nLength)
+	public static void SetLength(ATL.CSimpleStringT* p, int nLength)
 	{
 		*(int*)((nint)GetData(p) + 4) = nLength;
 		*(sbyte*)(*(int*)p + nLength) = 0;
 	}
 
-	public static void ym(ATL.CSimpleStringT* p, int nLength)
+	public static void Fork(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* oldData = GetData(p);
 		int oldLength = *(int*)((nint)oldData + 4);
@@ -76,11 +74,11 @@ internal unsafe partial class Module
 		int copyLength = (oldLength < nLength ? oldLength : nLength) + 1;
 		CopyChars((sbyte*)GetDataBuffer(newData), (sbyte*)GetDataBuffer(oldData), copyLength);
 		*(int*)((nint)newData + 4) = oldLength;
-		xu(oldData);
+		ReleaseData(oldData);
 		Attach(p, newData);
 	}
 
-	public static void yn(ATL.CSimpleStringT* p, int nLength)
+	public static void Reallocate(ATL.CSimpleStringT* p, int nLength)
 	{
 		ATL.CStringData* oldData = GetData(p);
 		ATL.CStringData* newData = ((ATL.IAtlStringMgr*)*(int*)oldData)->Reallocate(oldData, nLength, 1);
@@ -92,13 +90,13 @@ internal unsafe partial class Module
 	}
 
 	[SpecialName]
-	public static ATL.CSimpleStringT* yv(ATL.CSimpleStringT* p, ATL.IAtlStringMgr* pStringMgr)
+	public static ATL.CSimpleStringT* SimpleStringCtor(ATL.CSimpleStringT* p, ATL.IAtlStringMgr* pStringMgr)
 	{
 		Attach(p, pStringMgr->GetNilString());
 		return p;
 	}
 
-	public static void yp(int hr)
+	public static void AtlThrow(int hr)
 	{
 		if (hr == -2147024882)
 		{
@@ -108,18 +106,18 @@ internal unsafe partial class Module
 	}
 
 	// std strings: text inline at +4 (or its heap pointer there), size at +20, capacity at +24.
-	public static void abx(std.basic_string* p, uint _Newsize)
+	public static void Eos(std.basic_string* p, uint _Newsize)
 	{
 		*(int*)((nint)p + 20) = (int)_Newsize;
 		MyPtr(p)[_Newsize] = 0;
 	}
 
-	public static void acc(std._DebugHeapBasicString* p, uint _Newsize)
+	public static void Eos(std._DebugHeapBasicString* p, uint _Newsize)
 	{
-		abx((std.basic_string*)p, _Newsize);
+		Eos((std.basic_string*)p, _Newsize);
 	}
 
-	public static void ach(std.basic_string* p, uint _Newsize, uint _Oldlen)
+	public static void Copy(std.basic_string* p, uint _Newsize, uint _Oldlen)
 	{
 		uint capacity = _Newsize | 15u;
 		if (MaxSize(p) < capacity)
@@ -134,34 +132,34 @@ internal unsafe partial class Module
 		Tidy(p, true, 0u);
 		*(int*)((nint)p + 4) = (int)buffer;
 		*(int*)((nint)p + 24) = (int)capacity;
-		abx(p, _Oldlen);
+		Eos(p, _Oldlen);
 	}
 
-	public static void acj(std._DebugHeapBasicString* p, uint _Newsize, uint _Oldlen)
+	public static void Copy(std._DebugHeapBasicString* p, uint _Newsize, uint _Oldlen)
 	{
-		ach((std.basic_string*)p, _Newsize, _Oldlen);
+		Copy((std.basic_string*)p, _Newsize, _Oldlen);
 	}
 
 	[SpecialName]
-	public static std._DebugHeapBasicString* aar(std._DebugHeapBasicString* p, std._DebugHeapBasicString* _Right)
+	public static std._DebugHeapBasicString* DebugStringCopyCtor(std._DebugHeapBasicString* p, std._DebugHeapBasicString* _Right)
 	{
 		Tidy(p, false, 0u);
-		AssignSubstring(p, _Right, 0u, ll);
+		AssignSubstring(p, _Right, 0u, npos);
 		return p;
 	}
 
 	// Arrays: elements at +4, count at +8, capacity at +12, grow-by at +16.
-	public static McMPADDR* aet(McMpAddrArray* p, int nIndex)
+	public static McMPADDR* ElementAt(McMpAddrArray* p, int nIndex)
 	{
 		return (McMPADDR*)(*(int*)((nint)p + 4) + nIndex * 8);
 	}
 
-	public static void afd(StringArray* p, int nNewSize, int nGrowBy)
+	public static void SetSize(StringArray* p, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(p, nNewSize, nGrowBy, 4, &StringElementCtor, &StringElementDtor);
 	}
 
-	public static void afg(McMpAddrArray* p, int nNewSize, int nGrowBy)
+	public static void SetSize(McMpAddrArray* p, int nNewSize, int nGrowBy)
 	{
 		SetArraySize(p, nNewSize, nGrowBy, 8, &AddressElementCtor, &AddressElementDtor);
 	}
@@ -233,22 +231,22 @@ internal unsafe partial class Module
 
 	public static void AddressElementDtor(sbyte* p)
 	{
-		adt((McMPADDR*)p);
+		AddressDtor((McMPADDR*)p);
 	}
 
-	public static void adt(McMPADDR* p)
+	public static void AddressDtor(McMPADDR* p)
 	{
 		StringDtor((ATL.CStringT*)((nint)p + 4));
 		StringDtor((ATL.CStringT*)p);
 	}
 
 	// COM: the interface pointer at +0; AddRef and Release are slots 1 and 2 of its vtable.
-	public static void abd(ATL.CComPtrBase* p, int lp)
+	public static void ComPtrBaseCtor(ATL.CComPtrBase* p, int lp)
 	{
-		abu((ATL.CComPtrBaseIUnknown*)p, (IUnknown*)lp);
+		ComPtrBaseCtor((ATL.CComPtrBaseIUnknown*)p, (IUnknown*)lp);
 	}
 
-	public static void abu(ATL.CComPtrBaseIUnknown* p, IUnknown* lp)
+	public static void ComPtrBaseCtor(ATL.CComPtrBaseIUnknown* p, IUnknown* lp)
 	{
 		*(int*)p = (int)lp;
 		if (lp != null)
@@ -257,7 +255,7 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static void abg(ATL.CComPtrBaseIUnknown* p)
+	public static void ComPtrBaseDtor(ATL.CComPtrBaseIUnknown* p)
 	{
 		IUnknown* lp = (IUnknown*)*(int*)p;
 		if (lp != null)
@@ -266,7 +264,7 @@ internal unsafe partial class Module
 		}
 	}
 
-	public static char* aak(ATL.CComBSTR* p)
+	public static char* BstrCopy(ATL.CComBSTR* p)
 	{
 		if (*(int*)p == 0)
 		{
@@ -276,7 +274,7 @@ internal unsafe partial class Module
 	}
 
 	// Temporary buffer: its pointer at +0, 128 bytes of inline storage at +4.
-	public static sbyte* abr(ATL.CTempBuffer* p, uint nElements)
+	public static sbyte* AllocateBytes(ATL.CTempBuffer* p, uint nElements)
 	{
 		if (nElements > 128u)
 		{
@@ -290,7 +288,7 @@ internal unsafe partial class Module
 	}
 
 	// Locale implementation: its reference count at +4, changed under the locale lock.
-	public static void zn(int impl)
+	public static void LocaleIncref(int impl)
 	{
 		byte* lockit = stackalloc byte[4];
 		LockitCtor((std._Lockit*)lockit, 0);

@@ -547,8 +547,8 @@ internal unsafe partial class Module
 			}
 			else
 			{
-				ATL.CStringData* newData = xv(sourceData);
-				xu(oldData);
+				ATL.CStringData* newData = CloneData(sourceData);
+				ReleaseData(oldData);
 				Attach(p, newData);
 			}
 		}
@@ -577,7 +577,7 @@ internal unsafe partial class Module
 			pszSrc = (sbyte*)((nint)buffer + (int)offset);
 		}
 		CopyChars((sbyte*)((nint)buffer + (int)oldLength), pszSrc, nLength);
-		yg(p, newLength);
+		SetLength(p, newLength);
 	}
 
 	public static void CopyChars(sbyte* pchDest, sbyte* pchSrc, int nChars)
@@ -602,7 +602,7 @@ internal unsafe partial class Module
 
 	public static void ThrowMemoryException()
 	{
-		yp(-2147024882);
+		AtlThrow(-2147024882);
 	}
 
 	public static sbyte* GetString(ATL.CSimpleStringT* p)
@@ -619,12 +619,12 @@ internal unsafe partial class Module
 	{
 		if (nLength == 0)
 		{
-			yb(p);
+			Empty(p);
 			return;
 		}
 		if (pszSrc == null)
 		{
-			yp(-2147024809);
+			AtlThrow(-2147024809);
 		}
 		uint oldLength = (uint)GetLength(p);
 		uint offset = (uint)(int)((nint)pszSrc - (nint)GetString(p));
@@ -637,7 +637,7 @@ internal unsafe partial class Module
 		{
 			CopyChars(buffer, pszSrc, nLength);
 		}
-		yg(p, nLength);
+		SetLength(p, nLength);
 	}
 
 	public static void CopyCharsOverlapped(sbyte* pchDest, sbyte* pchSrc, int nChars)
@@ -687,7 +687,7 @@ internal unsafe partial class Module
 		}
 		if (IsShared(data))
 		{
-			ym(p, nLength);
+			Fork(p, nLength);
 		}
 		else if (*(int*)((nint)data + 8) < nLength)
 		{
@@ -697,7 +697,7 @@ internal unsafe partial class Module
 			{
 				newLength = nLength;
 			}
-			yn(p, newLength);
+			Reallocate(p, newLength);
 		}
 	}
 
@@ -746,14 +746,14 @@ internal unsafe partial class Module
 	[SpecialName]
 	public static ATL.CSimpleStringT* SimpleStringCtor(ATL.CSimpleStringT* p, ATL.CSimpleStringT* strSrc)
 	{
-		ATL.CStringData* data = xv(GetData(strSrc));
+		ATL.CStringData* data = CloneData(GetData(strSrc));
 		Attach(p, data);
 		return p;
 	}
 
 	public static void SimpleStringDtor(ATL.CSimpleStringT* p)
 	{
-		xu(GetData(p));
+		ReleaseData(GetData(p));
 	}
 
 	public static ATL.CStringT* AssignString(ATL.CStringT* p, sbyte* pszSrc)
@@ -785,11 +785,11 @@ internal unsafe partial class Module
 		{
 			sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
 			ConvertToBaseType(buffer, length, pszSrc, -1);
-			yg((ATL.CSimpleStringT*)p, length);
+			SetLength((ATL.CSimpleStringT*)p, length);
 		}
 		else
 		{
-			yb((ATL.CSimpleStringT*)p);
+			Empty((ATL.CSimpleStringT*)p);
 		}
 		return p;
 	}
@@ -822,7 +822,7 @@ internal unsafe partial class Module
 	[SpecialName]
 	public static ATL.CStringT* StringCtor(ATL.CStringT* p)
 	{
-		yv((ATL.CSimpleStringT*)p, GetStringManager());
+		SimpleStringCtor((ATL.CSimpleStringT*)p, GetStringManager());
 		return p;
 	}
 
@@ -850,7 +850,7 @@ internal unsafe partial class Module
 	[SpecialName]
 	public static std._DebugHeapString* DebugHeapStringCopyCtor(std._DebugHeapString* p, std._DebugHeapString* _Right)
 	{
-		aar((std._DebugHeapBasicString*)p, (std._DebugHeapBasicString*)_Right);
+		DebugStringCopyCtor((std._DebugHeapBasicString*)p, (std._DebugHeapBasicString*)_Right);
 		return p;
 	}
 
@@ -872,7 +872,7 @@ internal unsafe partial class Module
 	public static std.locale* LocaleCopyCtor(std.locale* p, std.locale* _Right)
 	{
 		*(int*)p = *(int*)_Right;
-		zn(*(int*)p);
+		LocaleIncref(*(int*)p);
 		return p;
 	}
 
@@ -890,24 +890,24 @@ internal unsafe partial class Module
 	{
 		uint error = GetLastError();
 		uint hresult = (int)error <= 0 ? error : (error & 65535u) | 458752u | 2147483648u;
-		yp((int)hresult);
+		AtlThrow((int)hresult);
 	}
 
 	public static void SelectThunk(void** ppThunk, void* pfnWin9x, void* pfnNT)
 	{
-		if ((hd & 1u) == 0u)
+		if ((win9xCheckFlags & 1u) == 0u)
 		{
-			hd |= 1u;
-			hc = (GetVersion() & 2147483648u) != 0u;
+			win9xCheckFlags |= 1u;
+			isWin9x = (GetVersion() & 2147483648u) != 0u;
 		}
-		void* target = hc ? pfnWin9x : pfnNT;
+		void* target = isWin9x ? pfnWin9x : pfnNT;
 		InterlockedExchangePointer(ppThunk, target);
 	}
 
 	[SpecialName]
 	public static ATL.CComPtr* ComPtrCopyCtor(ATL.CComPtr* p, ATL.CComPtr* lp)
 	{
-		abd((ATL.CComPtrBase*)p, *(int*)lp);
+		ComPtrBaseCtor((ATL.CComPtrBase*)p, *(int*)lp);
 		return p;
 	}
 
@@ -920,16 +920,16 @@ internal unsafe partial class Module
 
 	public static void ComPtrDtor(ATL.CComPtrIUnknown* p)
 	{
-		abg((ATL.CComPtrBaseIUnknown*)p);
+		ComPtrBaseDtor((ATL.CComPtrBaseIUnknown*)p);
 	}
 
 	[SpecialName]
 	public static ATL.CComBSTR* BstrCopyCtor(ATL.CComBSTR* p, ATL.CComBSTR* src)
 	{
-		*(int*)p = (int)aak(src);
+		*(int*)p = (int)BstrCopy(src);
 		if (!IsBstrEmpty(src) && *(int*)p == 0)
 		{
-			yp(-2147024882);
+			AtlThrow(-2147024882);
 		}
 		return p;
 	}
@@ -1002,7 +1002,7 @@ internal unsafe partial class Module
 
 	public static sbyte* AllocateTempBuffer(ATL.CTempBuffer* p, uint nElements)
 	{
-		return abr(p, nElements);
+		return AllocateBytes(p, nElements);
 	}
 
 	[SpecialName]
@@ -1029,7 +1029,7 @@ internal unsafe partial class Module
 	[SpecialName]
 	public static ATL.CComPtrIUnknown* ComPtrCtor(ATL.CComPtrIUnknown* p, IUnknown* lp)
 	{
-		abu((ATL.CComPtrBaseIUnknown*)p, lp);
+		ComPtrBaseCtor((ATL.CComPtrBaseIUnknown*)p, lp);
 		return p;
 	}
 
@@ -1053,13 +1053,13 @@ internal unsafe partial class Module
 		}
 		if ((nint)p == (nint)_Right)
 		{
-			Erase(p, _Roff + count, ko);
+			Erase(p, _Roff + count, npos);
 			Erase(p, 0u, _Roff);
 		}
 		else if (Grow(p, count, false))
 		{
 			CopyTraits(MyPtr(p), (sbyte*)((nint)CStr(_Right) + (int)_Roff), count);
-			abx(p, count);
+			Eos(p, count);
 		}
 		return p;
 	}
@@ -1076,7 +1076,7 @@ internal unsafe partial class Module
 			Deallocate((std.allocator*)p, heapBuffer, (uint)(*(int*)((nint)p + 24) + 1));
 		}
 		*(int*)((nint)p + 24) = 15;
-		abx(p, _Newsize);
+		Eos(p, _Newsize);
 	}
 
 	public static sbyte* CStr(std.basic_string* p)
@@ -1111,13 +1111,13 @@ internal unsafe partial class Module
 		}
 		if ((nint)p == (nint)_Right)
 		{
-			Erase(p, _Roff + count, ll);
+			Erase(p, _Roff + count, npos);
 			Erase(p, 0u, _Roff);
 		}
 		else if (Grow(p, count, false))
 		{
 			CopyTraits(MyPtr(p), (sbyte*)((nint)CStr(_Right) + (int)_Roff), count);
-			acc(p, count);
+			Eos(p, count);
 		}
 		return p;
 	}
@@ -1134,7 +1134,7 @@ internal unsafe partial class Module
 			Deallocate((std._DebugHeapAllocator*)p, heapBuffer, (uint)(*(int*)((nint)p + 24) + 1));
 		}
 		*(int*)((nint)p + 24) = 15;
-		acc(p, _Newsize);
+		Eos(p, _Newsize);
 	}
 
 	public static sbyte* CStr(std._DebugHeapBasicString* p)
@@ -1169,7 +1169,7 @@ internal unsafe partial class Module
 			*(int*)p = (int)malloc((uint)byteCount);
 			if (*(int*)p == 0)
 			{
-				yp(-2147024882);
+				AtlThrow(-2147024882);
 			}
 		}
 		if (WideCharToMultiByte(nCodePage, 0u, psz, charCount, (sbyte*)*(int*)p, byteCount, null, null) == 0)
@@ -1197,7 +1197,7 @@ internal unsafe partial class Module
 		{
 			uint size = (uint)*(int*)((nint)p + 20);
 			MoveTraits((sbyte*)((nint)MyPtr(p) + (int)_Off), (sbyte*)((nint)MyPtr(p) + (int)_Off + (int)_Count), size - _Off - _Count);
-			abx(p, size - _Count);
+			Eos(p, size - _Count);
 		}
 		return p;
 	}
@@ -1212,7 +1212,7 @@ internal unsafe partial class Module
 		uint size = (uint)*(int*)((nint)p + 20);
 		if ((uint)*(int*)((nint)p + 24) < _Newsize)
 		{
-			ach(p, _Newsize, size);
+			Copy(p, _Newsize, size);
 		}
 		else if (_Trim && _Newsize < 16u)
 		{
@@ -1220,7 +1220,7 @@ internal unsafe partial class Module
 		}
 		else if (_Newsize == 0u)
 		{
-			abx(p, 0u);
+			Eos(p, 0u);
 		}
 		return 0u < _Newsize;
 	}
@@ -1250,7 +1250,7 @@ internal unsafe partial class Module
 		{
 			uint size = (uint)*(int*)((nint)p + 20);
 			MoveTraits((sbyte*)((nint)MyPtr(p) + (int)_Off), (sbyte*)((nint)MyPtr(p) + (int)_Off + (int)_Count), size - _Off - _Count);
-			acc(p, size - _Count);
+			Eos(p, size - _Count);
 		}
 		return p;
 	}
@@ -1270,7 +1270,7 @@ internal unsafe partial class Module
 		uint size = (uint)*(int*)((nint)p + 20);
 		if ((uint)*(int*)((nint)p + 24) < _Newsize)
 		{
-			acj(p, _Newsize, size);
+			Copy(p, _Newsize, size);
 		}
 		else if (_Trim && _Newsize < 16u)
 		{
@@ -1278,7 +1278,7 @@ internal unsafe partial class Module
 		}
 		else if (_Newsize == 0u)
 		{
-			acc(p, 0u);
+			Eos(p, 0u);
 		}
 		return 0u < _Newsize;
 	}
@@ -1299,7 +1299,7 @@ internal unsafe partial class Module
 		sbyte* buffer = (sbyte*)AllocateMemory(nBytes);
 		if (buffer == null)
 		{
-			yp(-2147024882);
+			AtlThrow(-2147024882);
 		}
 		*(int*)p = (int)buffer;
 	}
@@ -1353,11 +1353,11 @@ internal unsafe partial class Module
 		{
 			sbyte* buffer = GetBuffer((ATL.CSimpleStringT*)p, length);
 			ConvertToBaseType(buffer, length, pszSrc, -1);
-			yg((ATL.CSimpleStringT*)p, length);
+			SetLength((ATL.CSimpleStringT*)p, length);
 		}
 		else
 		{
-			yb((ATL.CSimpleStringT*)p);
+			Empty((ATL.CSimpleStringT*)p);
 		}
 		return p;
 	}
@@ -1438,7 +1438,7 @@ internal unsafe partial class Module
 		{
 			return false;
 		}
-		AssignString(Rcvr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 80), position) + 4));
+		AssignString(Rcvr, (ATL.CStringT*)((nint)ElementAt((McMpAddrArray*)((nint)p + 80), position) + 4));
 		*mode = position + 1;
 		return true;
 	}
@@ -1451,8 +1451,8 @@ internal unsafe partial class Module
 		{
 			return false;
 		}
-		AssignString(Label, (ATL.CStringT*)aet((McMpAddrArray*)((nint)p + 80), position));
-		AssignString(Addr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 80), position) + 4));
+		AssignString(Label, (ATL.CStringT*)ElementAt((McMpAddrArray*)((nint)p + 80), position));
+		AssignString(Addr, (ATL.CStringT*)((nint)ElementAt((McMpAddrArray*)((nint)p + 80), position) + 4));
 		*index = position + 1;
 		return true;
 	}
@@ -1465,8 +1465,8 @@ internal unsafe partial class Module
 		{
 			return false;
 		}
-		AssignString(Label, (ATL.CStringT*)aet((McMpAddrArray*)((nint)p + 60), position));
-		AssignString(Addr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 60), position) + 4));
+		AssignString(Label, (ATL.CStringT*)ElementAt((McMpAddrArray*)((nint)p + 60), position));
+		AssignString(Addr, (ATL.CStringT*)((nint)ElementAt((McMpAddrArray*)((nint)p + 60), position) + 4));
 		*index = position + 1;
 		return true;
 	}
@@ -1479,8 +1479,8 @@ internal unsafe partial class Module
 		{
 			return false;
 		}
-		AssignString(Label, (ATL.CStringT*)aet((McMpAddrArray*)((nint)p + 100), position));
-		AssignString(Addr, (ATL.CStringT*)((nint)aet((McMpAddrArray*)((nint)p + 100), position) + 4));
+		AssignString(Label, (ATL.CStringT*)ElementAt((McMpAddrArray*)((nint)p + 100), position));
+		AssignString(Addr, (ATL.CStringT*)((nint)ElementAt((McMpAddrArray*)((nint)p + 100), position) + 4));
 		*index = position + 1;
 		return true;
 	}
@@ -1520,7 +1520,7 @@ internal unsafe partial class Module
 
 	public static void RemoveAll(StringArray* p)
 	{
-		afd(p, 0, -1);
+		SetSize(p, 0, -1);
 	}
 
 	public static int GetCount(McMpAddrArray* p)
@@ -1530,7 +1530,7 @@ internal unsafe partial class Module
 
 	public static void RemoveAll(McMpAddrArray* p)
 	{
-		afg(p, 0, -1);
+		SetSize(p, 0, -1);
 	}
 
 	public static void* DeleteString(ATL.CStringT* p, uint flags)
@@ -1545,7 +1545,7 @@ internal unsafe partial class Module
 
 	public static void* DeleteAddress(McMPADDR* p, uint flags)
 	{
-		adt(p);
+		AddressDtor(p);
 		if ((flags & 1u) != 0u)
 		{
 			delete(p);

@@ -14,9 +14,9 @@ public unsafe class MailTests
     // Puts label/address pairs into an array of MAILADDR or McMPADDR (8 bytes each).
     static void Fill(void* array, params string[] pairs)
     {
-        Module.caa((McMpAddrArray*)array, pairs.Length / 2, -1);
+        Module.SetSize((McMpAddrArray*)array, pairs.Length / 2, -1);
         for (int i = 0; i < pairs.Length; i++)
-            Module.AssignString((ATL.CStringT*)((byte*)Module.bzs((McMpAddrArray*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
+            Module.AssignString((ATL.CStringT*)((byte*)Module.ElementAt((McMpAddrArray*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
     }
 
     [Fact]
@@ -162,16 +162,16 @@ public unsafe class MailTests
     public void ArraysEmptyAndRecordsCopy()
     {
         byte* array = Alloc(20);
-        Module.bna((MailAddrArray*)array, 3, -1);
+        Module.SetSize((MailAddrArray*)array, 3, -1);
         Assert.Equal(3, Module.GetArraySize((MailAddrArray*)array));
         Module.RemoveAll((MailAddrArray*)array);
-        Module.bqq((StringArray*)array, 2, -1);
+        Module.SetSize((StringArray*)array, 2, -1);
         Assert.Equal(2, Module.GetArraySize((StringArray*)array));
         Module.RemoveAll((StringArray*)array);
-        Module.buf((MessageDataArray*)array, 5, 2);
+        Module.SetSize((MessageDataArray*)array, 5, 2);
         Assert.Equal(5, Module.GetArrayCount((MessageDataArray*)array));
         Module.RemoveAll((MessageDataArray*)array);
-        Module.bxl((StaticDataArray*)array, 1, -1);
+        Module.SetSize((StaticDataArray*)array, 1, -1);
         Assert.Equal(1, Module.GetArraySize((StaticDataArray*)array));
         Module.RemoveAll((StaticDataArray*)array);
         Fill(array, "a", "b");
@@ -189,9 +189,9 @@ public unsafe class MailTests
         Module.AssignRecord((StaticData*)copy, (StaticData*)source);
         Assert.Equal("inbox 7 1099511627776", Text(copy) + " " + *(int*)(copy + 4) + " " + *(long*)(copy + 8));
         Fill(array, "label", "address", "", "");
-        Module.AssignRecord((MAILADDR*)Module.bms((MailAddrArray*)array, 1), (MAILADDR*)Module.bms((MailAddrArray*)array, 0));
-        Module.AssignRecord((McMPADDR*)Module.bzs((McMpAddrArray*)array, 0), (McMPADDR*)Module.bms((MailAddrArray*)array, 1));
-        Assert.Equal("label address", Text(Module.bzs((McMpAddrArray*)array, 1)) + " " + Text((byte*)Module.bzs((McMpAddrArray*)array, 1) + 4));
+        Module.AssignRecord((MAILADDR*)Module.ElementAt((MailAddrArray*)array, 1), (MAILADDR*)Module.ElementAt((MailAddrArray*)array, 0));
+        Module.AssignRecord((McMPADDR*)Module.ElementAt((McMpAddrArray*)array, 0), (McMPADDR*)Module.ElementAt((MailAddrArray*)array, 1));
+        Assert.Equal("label address", Text(Module.ElementAt((McMpAddrArray*)array, 1)) + " " + Text((byte*)Module.ElementAt((McMpAddrArray*)array, 1) + 4));
         ATL.CStringT* owned = (ATL.CStringT*)Module.malloc(4);
         Module.ConstructString(owned, (ATL.CStringT*)source);
         Module.DestroyAndFree(owned, 1);
@@ -218,11 +218,11 @@ public unsafe class MailTests
         byte* array = Alloc(20);
         Fill(array, "label", "kept");
         ATL.CStringT* share = NewString();
-        Module.AssignString(share, (ATL.CStringT*)((byte*)Module.bzs((McMpAddrArray*)array, 0) + 4));
-        Module.caa((McMpAddrArray*)array, 40, -1);
+        Module.AssignString(share, (ATL.CStringT*)((byte*)Module.ElementAt((McMpAddrArray*)array, 0) + 4));
+        Module.SetSize((McMpAddrArray*)array, 40, -1);
         Assert.Equal(40, *(int*)(array + 12));
-        Assert.Equal("kept", Text((byte*)Module.bzs((McMpAddrArray*)array, 0) + 4));
-        Assert.Equal("", Text(Module.bzs((McMpAddrArray*)array, 39)));
+        Assert.Equal("kept", Text((byte*)Module.ElementAt((McMpAddrArray*)array, 0) + 4));
+        Assert.Equal("", Text(Module.ElementAt((McMpAddrArray*)array, 39)));
         Assert.True(Module.IsShared(Module.GetData((ATL.CSimpleStringT*)share)));
         Module.RemoveAll((McMpAddrArray*)array);
         Assert.False(Module.IsShared(Module.GetData((ATL.CSimpleStringT*)share)));

@@ -60,8 +60,8 @@ public unsafe class ComTests
         void* thunk = null;
         Module.SelectThunk(&thunk, (void*)1, (void*)2);
         Assert.True(thunk == (void*)2);
-        Assert.Equal(1u, Module.hd & 1u);
-        Assert.False(Module.hc);
+        Assert.Equal(1u, Module.win9xCheckFlags & 1u);
+        Assert.False(Module.isWin9x);
     }
 
     [Fact]

@@ -7,9 +7,9 @@ public unsafe class MailTests
 {
     static void Fill(void* array, params string[] pairs)
     {
-        Module.afg((McMpAddrArray*)array, pairs.Length / 2, -1);
+        Module.SetSize((McMpAddrArray*)array, pairs.Length / 2, -1);
         for (int i = 0; i < pairs.Length; i++)
-            Module.AssignString((ATL.CStringT*)((byte*)Module.aet((McMpAddrArray*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
+            Module.AssignString((ATL.CStringT*)((byte*)Module.ElementAt((McMpAddrArray*)array, i / 2) + i % 2 * 4), Bytes(pairs[i]));
     }
 
     [Fact]

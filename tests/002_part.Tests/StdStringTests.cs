@@ -12,7 +12,7 @@ public unsafe class StdStringTests
         sbyte* bytes = Bytes(text);
         if (Module.Grow(p, (uint)text.Length, false))
             Module.CopyTraits(Module.MyPtr(p), bytes, (uint)text.Length);
-        Module.abx(p, (uint)text.Length);
+        Module.Eos(p, (uint)text.Length);
         return p;
     }
 
