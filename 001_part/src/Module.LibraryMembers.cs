@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 
 // Members of the ATL and MFC classes the program uses: CString data, arrays,
 // BSTR copies, temporary buffers and Winsock start-up.
@@ -266,7 +267,7 @@ internal partial class Module
         return *(sbyte**)p;
     }
 
-    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe bool InitWsaStartup(CSMTPWSAStartup* p)
     {
         byte* data = stackalloc byte[400];

@@ -22,14 +22,14 @@ internal partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextMailReceiver(MAIL* p, int* mode, ATL.CStringT* Rcvr)
+    public static unsafe bool GetNextMailReceiver(MAIL* p, int* index, ATL.CStringT* Rcvr)
     {
-        int index = *mode;
+        int current = *index;
         int count = GetArraySize((MailAddrArray*)((byte*)p + 20));
-        if (index >= count)
+        if (current >= count)
             return false;
-        AssignString(Rcvr, (ATL.CStringT*)((byte*)ElementAt((MailAddrArray*)((byte*)p + 20), index) + 4));
-        *mode = index + 1;
+        AssignString(Rcvr, (ATL.CStringT*)((byte*)ElementAt((MailAddrArray*)((byte*)p + 20), current) + 4));
+        *index = current + 1;
         return true;
     }
 
@@ -130,7 +130,7 @@ internal partial class Module
             if (pszSrc == null)
                 AtlThrow(-2147024809);
             uint oldLength = (uint)GetLength(p);
-            uint offset = (uint)((byte*)pszSrc - (byte*)GetString(p));
+            uint offset = (uint)(pszSrc - GetString(p));
             sbyte* buffer = GetBuffer(p, nLength);
             if (offset <= oldLength)
                 CopyCharsOverlapped(buffer, buffer + (int)offset, nLength);
@@ -511,7 +511,7 @@ internal partial class Module
 
     public static unsafe void Append(ATL.CSimpleStringT* p, sbyte* pszSrc, int nLength)
     {
-        uint offset = (uint)((byte*)pszSrc - (byte*)GetString(p));
+        uint offset = (uint)(pszSrc - GetString(p));
         uint oldLength = (uint)GetLength(p);
         int newLength = (int)oldLength + nLength;
         sbyte* buffer = GetBuffer(p, newLength);
@@ -1036,14 +1036,14 @@ internal partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool GetNextReceiver(McMailParse* p, int* mode, ATL.CStringT* Rcvr)
+    public static unsafe bool GetNextReceiver(McMailParse* p, int* index, ATL.CStringT* Rcvr)
     {
-        int index = *mode;
+        int current = *index;
         int count = GetArraySize((McMpAddrArray*)((byte*)p + 80));
-        if (index >= count)
+        if (current >= count)
             return false;
-        AssignString(Rcvr, (ATL.CStringT*)((byte*)ElementAt((McMpAddrArray*)((byte*)p + 80), index) + 4));
-        *mode = index + 1;
+        AssignString(Rcvr, (ATL.CStringT*)((byte*)ElementAt((McMpAddrArray*)((byte*)p + 80), current) + 4));
+        *index = current + 1;
         return true;
     }
 

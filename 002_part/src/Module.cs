@@ -539,7 +539,7 @@ internal unsafe partial class Module
 	{
 		ATL.CStringData* sourceData = GetData(strSrc);
 		ATL.CStringData* oldData = GetData(p);
-		if ((nint)sourceData != (nint)oldData)
+		if (sourceData != oldData)
 		{
 			if (IsLocked(oldData) || *(int*)sourceData != *(int*)oldData)
 			{
@@ -568,15 +568,15 @@ internal unsafe partial class Module
 
 	public static void Append(ATL.CSimpleStringT* p, sbyte* pszSrc, int nLength)
 	{
-		uint offset = (uint)(int)((nint)pszSrc - (nint)GetString(p));
+		uint offset = (uint)(pszSrc - GetString(p));
 		uint oldLength = (uint)GetLength(p);
 		int newLength = (int)oldLength + nLength;
 		sbyte* buffer = GetBuffer(p, newLength);
 		if (offset <= oldLength)
 		{
-			pszSrc = (sbyte*)((nint)buffer + (int)offset);
+			pszSrc = buffer + (int)offset;
 		}
-		CopyChars((sbyte*)((nint)buffer + (int)oldLength), pszSrc, nLength);
+		CopyChars(buffer + (int)oldLength, pszSrc, nLength);
 		SetLength(p, newLength);
 	}
 
@@ -627,11 +627,11 @@ internal unsafe partial class Module
 			AtlThrow(-2147024809);
 		}
 		uint oldLength = (uint)GetLength(p);
-		uint offset = (uint)(int)((nint)pszSrc - (nint)GetString(p));
+		uint offset = (uint)(pszSrc - GetString(p));
 		sbyte* buffer = GetBuffer(p, nLength);
 		if (offset <= oldLength)
 		{
-			CopyCharsOverlapped(buffer, (sbyte*)((nint)buffer + (int)offset), nLength);
+			CopyCharsOverlapped(buffer, buffer + (int)offset, nLength);
 		}
 		else
 		{
@@ -732,8 +732,7 @@ internal unsafe partial class Module
 
 	public static int IsValidString(sbyte* psz, uint nMaxLength)
 	{
-		bool valid = psz != null && IsBadStringPtrA(psz, nMaxLength) == 0;
-		return valid ? 1 : 0;
+		return psz != null && IsBadStringPtrA(psz, nMaxLength) == 0 ? 1 : 0;
 	}
 
 	[SpecialName]
@@ -1051,14 +1050,14 @@ internal unsafe partial class Module
 		{
 			count = _Count;
 		}
-		if ((nint)p == (nint)_Right)
+		if (p == _Right)
 		{
 			Erase(p, _Roff + count, npos);
 			Erase(p, 0u, _Roff);
 		}
 		else if (Grow(p, count, false))
 		{
-			CopyTraits(MyPtr(p), (sbyte*)((nint)CStr(_Right) + (int)_Roff), count);
+			CopyTraits(MyPtr(p), CStr(_Right) + (int)_Roff, count);
 			Eos(p, count);
 		}
 		return p;
@@ -1081,8 +1080,7 @@ internal unsafe partial class Module
 
 	public static sbyte* CStr(std.basic_string* p)
 	{
-		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
-		return (sbyte*)text;
+		return (sbyte*)(16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4);
 	}
 
 	[SpecialName]
@@ -1109,14 +1107,14 @@ internal unsafe partial class Module
 		{
 			count = _Count;
 		}
-		if ((nint)p == (nint)_Right)
+		if (p == _Right)
 		{
 			Erase(p, _Roff + count, npos);
 			Erase(p, 0u, _Roff);
 		}
 		else if (Grow(p, count, false))
 		{
-			CopyTraits(MyPtr(p), (sbyte*)((nint)CStr(_Right) + (int)_Roff), count);
+			CopyTraits(MyPtr(p), CStr(_Right) + (int)_Roff, count);
 			Eos(p, count);
 		}
 		return p;
@@ -1139,8 +1137,7 @@ internal unsafe partial class Module
 
 	public static sbyte* CStr(std._DebugHeapBasicString* p)
 	{
-		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
-		return (sbyte*)text;
+		return (sbyte*)(16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4);
 	}
 
 	[SpecialName]
@@ -1196,7 +1193,7 @@ internal unsafe partial class Module
 		if (0u < _Count)
 		{
 			uint size = (uint)*(int*)((nint)p + 20);
-			MoveTraits((sbyte*)((nint)MyPtr(p) + (int)_Off), (sbyte*)((nint)MyPtr(p) + (int)_Off + (int)_Count), size - _Off - _Count);
+			MoveTraits(MyPtr(p) + (int)_Off, MyPtr(p) + (int)_Off + (int)_Count, size - _Off - _Count);
 			Eos(p, size - _Count);
 		}
 		return p;
@@ -1227,8 +1224,7 @@ internal unsafe partial class Module
 
 	public static sbyte* MyPtr(std.basic_string* p)
 	{
-		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
-		return (sbyte*)text;
+		return (sbyte*)(16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4);
 	}
 
 	public static void Deallocate(std.allocator* p, sbyte* _Ptr, uint __unnamed001)
@@ -1249,7 +1245,7 @@ internal unsafe partial class Module
 		if (0u < _Count)
 		{
 			uint size = (uint)*(int*)((nint)p + 20);
-			MoveTraits((sbyte*)((nint)MyPtr(p) + (int)_Off), (sbyte*)((nint)MyPtr(p) + (int)_Off + (int)_Count), size - _Off - _Count);
+			MoveTraits(MyPtr(p) + (int)_Off, MyPtr(p) + (int)_Off + (int)_Count, size - _Off - _Count);
 			Eos(p, size - _Count);
 		}
 		return p;
@@ -1285,8 +1281,7 @@ internal unsafe partial class Module
 
 	public static sbyte* MyPtr(std._DebugHeapBasicString* p)
 	{
-		nint text = 16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4;
-		return (sbyte*)text;
+		return (sbyte*)(16u <= (uint)*(int*)((nint)p + 24) ? *(int*)((nint)p + 4) : (nint)p + 4);
 	}
 
 	public static void Deallocate(std._DebugHeapAllocator* p, sbyte* _Ptr, uint __unnamed001)
@@ -1431,15 +1426,15 @@ internal unsafe partial class Module
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool GetNextToAddress(McMailParse* p, int* mode, ATL.CStringT* Rcvr)
+	public static bool GetNextToAddress(McMailParse* p, int* index, ATL.CStringT* Rcvr)
 	{
-		int position = *mode;
+		int position = *index;
 		if (position >= GetCount((McMpAddrArray*)((nint)p + 80)))
 		{
 			return false;
 		}
 		AssignString(Rcvr, (ATL.CStringT*)((nint)ElementAt((McMpAddrArray*)((nint)p + 80), position) + 4));
-		*mode = position + 1;
+		*index = position + 1;
 		return true;
 	}
 
