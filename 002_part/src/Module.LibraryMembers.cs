@@ -8,6 +8,7 @@ internal unsafe partial class Module
 {
 	public const uint npos = 4294967295u;
 
+	// SelectThunk asks once (bit 0 of the flags) whether the system is Windows 9x.
 	public static uint win9xCheckFlags;
 
 	public static bool isWin9x;
