@@ -156,45 +156,6 @@ internal partial class Module
         SetArraySize(p, nNewSize, nGrowBy, 8, &ConstructAddressPair, &DestroyAddressPair);
     }
 
-    public static unsafe void SetArraySize(void* p, int nNewSize, int nGrowBy, int elementSize, delegate*<byte*, void> construct, delegate*<byte*, void> destroy)
-    {
-        byte** data = (byte**)((byte*)p + 4);
-        int* size = (int*)((byte*)p + 8);
-        int* capacity = (int*)((byte*)p + 12);
-        if (nGrowBy >= 0)
-            *(int*)((byte*)p + 16) = nGrowBy;
-        for (int index = nNewSize; index < *size; index++)
-            destroy(*data + index * elementSize);
-        if (nNewSize == 0)
-        {
-            free(*data);
-            *data = null;
-            *size = *capacity = 0;
-            return;
-        }
-        if (nNewSize > *capacity)
-        {
-            int growBy = *(int*)((byte*)p + 16);
-            if (growBy == 0)
-                growBy = *size / 8 < 4 ? 4 : (*size / 8 > 1024 ? 1024 : *size / 8);
-            int newCapacity = nNewSize > *capacity + growBy ? nNewSize : *capacity + growBy;
-            byte* newData = (byte*)malloc((uint)(newCapacity * elementSize));
-            if (newData == null)
-                AfxThrowMemoryException();
-            if (*data != null)
-                memcpy(newData, *data, (uint)(*size * elementSize));
-            free(*data);
-            *data = newData;
-            *capacity = newCapacity;
-        }
-        for (int index = *size; index < nNewSize; index++)
-        {
-            memset(*data + index * elementSize, 0, (uint)elementSize);
-            construct(*data + index * elementSize);
-        }
-        *size = nNewSize;
-    }
-
     public static unsafe void ConstructAddressPair(byte* p)
     {
         ConstructString((ATL.CStringT*)p);

@@ -165,72 +165,23 @@ internal unsafe partial class Module
 		SetArraySize(p, nNewSize, nGrowBy, 8, &AddressElementCtor, &AddressElementDtor);
 	}
 
-	public static void SetArraySize(void* p, int nNewSize, int nGrowBy, int elementSize, delegate*<sbyte*, void> construct, delegate*<sbyte*, void> destroy)
-	{
-		int* data = (int*)((nint)p + 4);
-		int* size = (int*)((nint)p + 8);
-		int* capacity = (int*)((nint)p + 12);
-		if (nGrowBy >= 0)
-		{
-			*(int*)((nint)p + 16) = nGrowBy;
-		}
-		for (int index = nNewSize; index < *size; index++)
-		{
-			destroy((sbyte*)(*data + index * elementSize));
-		}
-		if (nNewSize == 0)
-		{
-			free((void*)*data);
-			*data = 0;
-			*size = *capacity = 0;
-			return;
-		}
-		if (nNewSize > *capacity)
-		{
-			int growBy = *(int*)((nint)p + 16);
-			if (growBy == 0)
-			{
-				growBy = *size / 8 < 4 ? 4 : (*size / 8 > 1024 ? 1024 : *size / 8);
-			}
-			int newCapacity = nNewSize > *capacity + growBy ? nNewSize : *capacity + growBy;
-			int newData = (int)malloc((uint)(newCapacity * elementSize));
-			if (newData == 0)
-			{
-				AfxThrowMemoryException();
-			}
-			if (*data != 0)
-			{
-				memcpy((void*)newData, (void*)*data, (uint)(*size * elementSize));
-			}
-			free((void*)*data);
-			*data = newData;
-			*capacity = newCapacity;
-		}
-		for (int index = *size; index < nNewSize; index++)
-		{
-			memset((void*)(*data + index * elementSize), 0, (uint)elementSize);
-			construct((sbyte*)(*data + index * elementSize));
-		}
-		*size = nNewSize;
-	}
-
-	public static void StringElementCtor(sbyte* p)
+	public static void StringElementCtor(byte* p)
 	{
 		StringCtor((ATL.CStringT*)p);
 	}
 
-	public static void StringElementDtor(sbyte* p)
+	public static void StringElementDtor(byte* p)
 	{
 		StringDtor((ATL.CStringT*)p);
 	}
 
-	public static void AddressElementCtor(sbyte* p)
+	public static void AddressElementCtor(byte* p)
 	{
 		StringCtor((ATL.CStringT*)p);
 		StringCtor((ATL.CStringT*)((nint)p + 4));
 	}
 
-	public static void AddressElementDtor(sbyte* p)
+	public static void AddressElementDtor(byte* p)
 	{
 		AddressDtor((McMPADDR*)p);
 	}
