@@ -4,7 +4,7 @@ using System.Text;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Zeroed memory and Shift_JIS C strings for the tests of both parts.
+// Zeroed memory, Shift_JIS C strings and the text of CStrings for the tests of both parts.
 static unsafe partial class Native
 {
     public static readonly Encoding Sjis = Encoding.GetEncoding(932);
@@ -23,5 +23,10 @@ static unsafe partial class Native
         byte* p = Alloc(bytes.Length);
         Marshal.Copy(bytes, 0, (IntPtr)p, bytes.Length);
         return (sbyte*)p;
+    }
+
+    public static string Text(void* p)
+    {
+        return Sjis.GetString((byte*)Module.GetString((ATL.CSimpleStringT*)p), Module.GetLength((ATL.CSimpleStringT*)p));
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-// CStrings for the tests, made and read through the program's own functions.
+// CStrings for the tests, made through the program's own functions, and dialog runs.
 static unsafe partial class Native
 {
     public static ATL.CStringT* NewString(string text = null)
@@ -11,11 +11,6 @@ static unsafe partial class Native
         if (text != null)
             Module.AssignString(p, Bytes(text));
         return p;
-    }
-
-    public static string Text(void* p)
-    {
-        return Sjis.GetString((byte*)Module.GetString((ATL.CSimpleStringT*)p), Module.GetLength((ATL.CSimpleStringT*)p));
     }
 
     // Runs a dialog with the given typed lines and returns what it printed.

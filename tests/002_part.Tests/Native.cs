@@ -1,5 +1,5 @@
 
-// CStrings for the tests, made and read through the program's own functions.
+// CStrings for the tests, made through the program's own functions.
 static unsafe partial class Native
 {
     public static ATL.CStringT* NewString(string text = null)
@@ -9,10 +9,5 @@ static unsafe partial class Native
         if (text != null)
             Module.AssignString(p, Bytes(text));
         return p;
-    }
-
-    public static string Text(void* p)
-    {
-        return Sjis.GetString((byte*)Module.GetString((ATL.CSimpleStringT*)p), Module.GetLength((ATL.CSimpleStringT*)p));
     }
 }
